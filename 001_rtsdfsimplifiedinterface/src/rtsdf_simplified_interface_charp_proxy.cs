@@ -790,7 +790,7 @@ public class rtsdf_simplified_interface_charp_proxy {
   public static StringMap GetQUAREVIAPaths() {
     // The StringMap is wrapped with the ownership flag set to true, so disposing it releases the
     // native map. Each call returns a fresh map.
-    StringMap ret = new StringMap(rtsdf_simplified_interface_charp_proxyPINVOKE.GetQUAREVIAPaths(), true);
+    StringMap ret = new StringMap(rtsdf_simplified_interface_charp_proxyPINVOKE.GetCQGPaths(), true);
     if (rtsdf_simplified_interface_charp_proxyPINVOKE.SWIGPendingException.Pending) throw rtsdf_simplified_interface_charp_proxyPINVOKE.SWIGPendingException.Retrieve();
     return ret;
   }
