@@ -72,7 +72,7 @@ namespace rtsdf_excel_udf
 		{
 			// Subscriptions are keyed by the full log file name. Loggers that share a file
 			// therefore share one LogSubscription.
-			var key = logger._FullLogFileName;
+			var key = logger.LoggerFullLogFileName;
 			// The subscription is created only on the first formula for a file. Later formulas are
 			// added to the same subscription.
 			if(!Loggers.ContainsKey(key)) Loggers.Add(key, new LogSubscription(logger));
@@ -82,7 +82,7 @@ namespace rtsdf_excel_udf
 		/// Unsubscribe logger
 		static void UnsubscribeLogger(LoggerT logger, LogUDF formula)
 		{
-			var key = logger._FullLogFileName;
+			var key = logger.LoggerFullLogFileName;
 			// The indexer throws if no subscription exists for the key. So this must only be
 			// called for a logger that was subscribed before.
 			var subscription = Loggers[key];

@@ -541,7 +541,7 @@ namespace rtsdf_excel_udf
         {
             try
             {
-                return RegisterEntryUDF(rtsdf_simplified_interface.TradeSide.BUY, Order, When, System, Name);
+                return RegisterEntryUDF(rtsdf_simplified_interface.TradeSide.Long, Order, When, System, Name);
             }
             catch (Exception e)
             {
@@ -563,7 +563,7 @@ namespace rtsdf_excel_udf
         {
             try
             {
-                return RegisterEntryUDF(rtsdf_simplified_interface.TradeSide.SELL, Order, When, System, Name);
+                return RegisterEntryUDF(rtsdf_simplified_interface.TradeSide.Short, Order, When, System, Name);
             }
             catch (Exception e)
             {
@@ -695,19 +695,19 @@ namespace rtsdf_excel_udf
             }
             if (ei == "$EI_AON()")
             {
-                ord.SetExecutionInstruction(rtsdf_simplified_interface.ExecutionInstruction.AON);
+                ord.SetExecutionInstruction(rtsdf_simplified_interface.ExecutionInstruction.AllOrNothing);
             }
             else if (ei == "$EI_FUN()")
             {
-                ord.SetExecutionInstruction(rtsdf_simplified_interface.ExecutionInstruction.FUN);
+                ord.SetExecutionInstruction(rtsdf_simplified_interface.ExecutionInstruction.Funari);
             }
             else if (ei == "$EI_MIT()")
             {
-                ord.SetExecutionInstruction(rtsdf_simplified_interface.ExecutionInstruction.MIT);
+                ord.SetExecutionInstruction(rtsdf_simplified_interface.ExecutionInstruction.MarketIfTouch);
             }
             else if (ei == "$EI_XIP()")
             {
-                ord.SetExecutionInstructionEx(rtsdf_simplified_interface.ExecutionInstructionEx.XIP);
+                ord.SetExecutionInstructionEx(rtsdf_simplified_interface.ExecutionInstructionEx.CancelIfPriceIsInvalid);
             }
             else if (ei.StartsWith("$EI_TRAIL(") && ei.EndsWith(")"))
             {
@@ -730,17 +730,17 @@ namespace rtsdf_excel_udf
                     // The peg is optional and applied only when a second field is given. Fields
                     // after the second are ignored, and the LAST_TRADE initial value is always
                     // replaced by the switch or an exception.
-                    rtsdf_simplified_interface.TrailPeg trailPeg = rtsdf_simplified_interface.TrailPeg.LAST_TRADE;
+                    rtsdf_simplified_interface.TrailPeg trailPeg = rtsdf_simplified_interface.TrailPeg.LastTrade;
                     switch (param[1].ToLower())
                     {
                         case ("bestbid"):
-                            trailPeg = rtsdf_simplified_interface.TrailPeg.BEST_BID;
+                            trailPeg = rtsdf_simplified_interface.TrailPeg.BestBid;
                             break;
                         case ("bestask"):
-                            trailPeg = rtsdf_simplified_interface.TrailPeg.BEST_ASK;
+                            trailPeg = rtsdf_simplified_interface.TrailPeg.BestAsk;
                             break;
                         case ("trade"):
-                            trailPeg = rtsdf_simplified_interface.TrailPeg.LAST_TRADE;
+                            trailPeg = rtsdf_simplified_interface.TrailPeg.LastTrade;
                             break;
                         default:
                             throw new System.ApplicationException("Trail peg must be either \"BestBid\", or \"BestAsk\" or \"Trade\", but it is " + param[1]);
@@ -752,7 +752,7 @@ namespace rtsdf_excel_udf
             {
                 // The order type must already be set on ord. Market() always builds a market
                 // order, so an iceberg instruction on it always throws.
-                if (ord.Type() == rtsdf_simplified_interface.OrderType.MARKET)
+                if (ord.Type() == rtsdf_simplified_interface.OrderType.Market)
                 {
                     throw new System.ApplicationException("Iceberg execution instruction is not applicable to Market orders");
                 }
@@ -763,11 +763,11 @@ namespace rtsdf_excel_udf
                 {
                     throw new System.ApplicationException("Iceberg visible size must be an integer, but it is " + ei.Substring(8, ei.Length - 1 - 8));
                 }
-                ord.SetExecutionInstruction(rtsdf_simplified_interface.ExecutionInstruction.ICEBERG).VisibleSize(visibleSize);
+                ord.SetExecutionInstruction(rtsdf_simplified_interface.ExecutionInstruction.Iceberg).VisibleSize(visibleSize);
             }
             else if (ei.StartsWith("$EI_QTS(") && ei.EndsWith(")"))
             {
-                if (ord.Type() != rtsdf_simplified_interface.OrderType.STOP && ord.Type() != rtsdf_simplified_interface.OrderType.STOP_LIMIT)
+                if (ord.Type() != rtsdf_simplified_interface.OrderType.Stop && ord.Type() != rtsdf_simplified_interface.OrderType.StopLimit)
                 {
                     throw new System.ApplicationException("Quantity triggered stop execution instruction is only applicable to Stop or StopLimit orders");
                 }
@@ -778,7 +778,7 @@ namespace rtsdf_excel_udf
                 {
                     throw new System.ApplicationException("Trigger quantity must be an integer, but it is " + ei.Substring(8, ei.Length - 1 - 8));
                 }
-                ord.SetExecutionInstruction(rtsdf_simplified_interface.ExecutionInstruction.QTS).TriggerQuantity(triggerQuantity);
+                ord.SetExecutionInstruction(rtsdf_simplified_interface.ExecutionInstruction.QuantityTriggeredStop).TriggerQuantity(triggerQuantity);
             }
             else if (ei.StartsWith("$EI_OC(") && ei.EndsWith(")"))
             {
@@ -788,15 +788,15 @@ namespace rtsdf_excel_udf
                 switch (openClose.ToLower())
                 {
                     case "open":
-                        ord.OpenCloseInstruction(rtsdf_simplified_interface.OrderOpenCloseInstruction.OPEN);
+                        ord.OpenCloseInstruction(rtsdf_simplified_interface.OrderOpenCloseInstruction.Open);
                         break;
                     case "close":
-                        ord.OpenCloseInstruction(rtsdf_simplified_interface.OrderOpenCloseInstruction.CLOSE);
+                        ord.OpenCloseInstruction(rtsdf_simplified_interface.OrderOpenCloseInstruction.Close);
                         break;
                     case "closeprev":
                     case "closeprevday":
                     case "closepreviousday":
-                        ord.OpenCloseInstruction(rtsdf_simplified_interface.OrderOpenCloseInstruction.CLOSE_PREVIOUS_DAY);
+                        ord.OpenCloseInstruction(rtsdf_simplified_interface.OrderOpenCloseInstruction.ClosePreviousDay);
                         break;
                     default:
                         throw new System.ApplicationException("Invalid Open/Close instruction \"" + openClose + "\". Please use \"Open\", \"Close\" or \"ClosePrevDay\".");
@@ -845,16 +845,16 @@ namespace rtsdf_excel_udf
             // the buy and sell spellings.
             if (string.IsNullOrEmpty(BuyOrSell))
             {
-                return rtsdf_simplified_interface.TradeSide.NONE;
+                return rtsdf_simplified_interface.TradeSide.Unknown;
             }
             switch (BuyOrSell.ToLower())
             {
                 case "buy":
                 case "long":
-                    return rtsdf_simplified_interface.TradeSide.BUY;
+                    return rtsdf_simplified_interface.TradeSide.Long;
                 case "sell":
                 case "short":
-                    return rtsdf_simplified_interface.TradeSide.SELL;
+                    return rtsdf_simplified_interface.TradeSide.Short;
                 default:
                     throw new System.ApplicationException("Invalid \"BuyOrSell\" parameter: \"" + BuyOrSell + "\". Expected values: \"Buy\" or \"Sell\" (\"Long\" or \"Short\")..");
             }
@@ -920,7 +920,7 @@ namespace rtsdf_excel_udf
                 };
                 // The side defaults to NONE and is set only when given. Per the argument
                 // description, it is meant only for system-level exits.
-                ord.OSide = rtsdf_simplified_interface.TradeSide.NONE;
+                ord.OSide = rtsdf_simplified_interface.TradeSide.Unknown;
                 if (!string.IsNullOrEmpty(BuyOrSell))
                 {
                     ord.Side(ConvertSide(BuyOrSell));

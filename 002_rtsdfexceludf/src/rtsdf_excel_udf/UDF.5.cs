@@ -438,7 +438,7 @@ namespace rtsdf_excel_udf
             {
                 var WorkSheet = where.Worksheet;
                 // The "TEXT;" prefix makes this a text file query on the CSV path.
-                var query = WorkSheet.QueryTables.Add("TEXT;" + Settings.FilePath(), where, Missing.Value);
+                var query = WorkSheet.QueryTables.Add("TEXT;" + Settings.FilePath(), where, System.Reflection.Missing.Value);
                 query.Name = name;
                 query.FieldNames = true;
                 query.RowNumbers = false;
@@ -686,9 +686,9 @@ namespace rtsdf_excel_udf
                 {
                     case TradeSide.Total:
                         return rtsdf_simplified_interface_charp_proxy.TotalAverageEntryPrice(System, Symbol, Account);
-                    case TradeSide.Buy:
+                    case TradeSide.Long:
                         return rtsdf_simplified_interface_charp_proxy.LongAverageEntryPrice(System, Symbol, Account);
-                    case TradeSide.Sell:
+                    case TradeSide.Short:
                         return rtsdf_simplified_interface_charp_proxy.ShortAverageEntryPrice(System, Symbol, Account);
                 }
                 // Any side other than Total, Buy or Sell falls back to the total average.
@@ -703,6 +703,6 @@ namespace rtsdf_excel_udf
         #endregion
 
         private static int totalMissing = 0;
-        private static ApiType marketDataSourceAPIType = ApiType.CqgCom, orderRouterAPIType = ApiType.CqgCom;
+        private static ApiType marketDataSourceAPIType = ApiType.QUAREVIA_API, orderRouterAPIType = ApiType.QUAREVIA_API;
     }
 }

@@ -348,15 +348,15 @@ namespace rtsdf_excel_udf
                 MinType = MinType.ToLower();
                 switch (MinType)
                 {
-                    case ("d"): case ("dbg"): case ("debug"): min_type = LogRecordType.DEBUG; break;
-                    case ("i"): case ("inf"): case ("info"): case ("information"): min_type = LogRecordType.INFORMATION; break;
-                    case ("w"): case ("wrn"): case ("warn"): case ("warning"): min_type = LogRecordType.WARNING; break;
-                    case ("e"): case ("err"): case ("error"): min_type = LogRecordType.ERROR; break;
-                    case ("c"): case ("crt"): case ("critical"): min_type = LogRecordType.EXCEPTION; break;
+                    case ("d"): case ("dbg"): case ("debug"): min_type = LogRecordType.Debug; break;
+                    case ("i"): case ("inf"): case ("info"): case ("information"): min_type = LogRecordType.Info; break;
+                    case ("w"): case ("wrn"): case ("warn"): case ("warning"): min_type = LogRecordType.Warn; break;
+                    case ("e"): case ("err"): case ("error"): min_type = LogRecordType.Error; break;
+                    case ("c"): case ("crt"): case ("critical"): min_type = LogRecordType.Critical; break;
                     default:
                         // An empty type string defaults to information level. Any other unmatched
                         // text is rejected so a typo does not silently show everything.
-                        if (string.IsNullOrEmpty(MinType)) { min_type = LogRecordType.INFORMATION; break; }
+                        if (string.IsNullOrEmpty(MinType)) { min_type = LogRecordType.Info; break; }
                         throw new ApplicationException("Unknown log record type: \"" + MinType + "\".");
                 }
 
@@ -402,7 +402,7 @@ namespace rtsdf_excel_udf
                 matrix = new Object[capacity, 1];
                 // Row 0 is filled before any record arrives, so a formula pasted from another
                 // sheet shows the file name at once.
-                matrix[0, 0] = TSysCxt.Logger._FullLogFileName;  // gives initial value for copyied (pasted) formula from other sheet
+                matrix[0, 0] = TSysCxt.Logger.LoggerFullLogFileName;  // gives initial value for copyied (pasted) formula from other sheet
                 // Record rows start as empty strings rather than nulls, so the range shows blanks
                 // before any record arrives.
                 for (int i = 1; i < capacity; i++) matrix[i, 0] = "";
@@ -432,7 +432,7 @@ namespace rtsdf_excel_udf
                 {
                     // The file name is refreshed on every record because the log file may roll
                     // over while the sheet is open.
-                    matrix[0, 0] = cxt?.Logger?._FullLogFileName;  // if file name is changed / rolling - need to pass to the sheet for formula explorer
+                    matrix[0, 0] = cxt?.Logger?.LoggerFullLogFileName;  // if file name is changed / rolling - need to pass to the sheet for formula explorer
                     // Tells the calculation engine which row changed: row 1 in reverse mode,
                     // otherwise the row just appended.
                     int row_index = 0;  // to inform Calc Engine which row was changed

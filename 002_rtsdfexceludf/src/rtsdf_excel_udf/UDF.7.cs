@@ -471,7 +471,7 @@ namespace rtsdf_excel_udf
                 : base(system.Ref)
             {
                 System = system;
-                DefaultValue = TradingSystemStatus.TradingSystemStatusUnknown;
+                DefaultValue = TradingSystemStatus.Stopped;
             }
 
             /// <summary>
@@ -498,7 +498,7 @@ namespace rtsdf_excel_udf
                         // Only a transition from Stopping to 0 records StatusMessage() as
                         // StartupError; any other earlier value still queues cleanup but leaves
                         // StartupError unchanged.
-                        if ((int)r_status_prev == (int)TradingSystemStatus.TradingSystemStatusStopping)
+                        if ((int)r_status_prev == (int)TradingSystemStatus.Stopping)
                         {
                             System.StartupError = System.RtsdfSystem?.StatusMessage();
                             if (!String.IsNullOrEmpty(System.StartupError))
@@ -559,7 +559,7 @@ namespace rtsdf_excel_udf
             /// <summary>
             /// A system with no native object, or one whose status is Unknown, counts as stopped.
             /// </summary>
-            public bool IsStopped => RtsdfSystem == null || RtsdfSystem.Status() == TradingSystemStatus.TradingSystemStatusUnknown;
+            public bool IsStopped => RtsdfSystem == null || RtsdfSystem.Status() == TradingSystemStatus.Stopped;
             public StudyT StatusStudy => RtsdfSystem?.StatusStudy();
 
             public TradeSystemData (string Name)
@@ -684,7 +684,7 @@ namespace rtsdf_excel_udf
 
             void Stop ()
             {
-                if (RtsdfSystem != null && RtsdfSystem.Status() == TradingSystemStatus.TradingSystemStatusRunning)
+                if (RtsdfSystem != null && RtsdfSystem.Status() == TradingSystemStatus.Started)
                     RtsdfSystem.Shutdown();
             }
 
@@ -848,8 +848,8 @@ namespace rtsdf_excel_udf
                 var o = newOrder.RtsdfOrder.OpenCloseInstruction();
                 switch (o)
                 {
-                    case OrderOpenCloseInstruction.OrderOpenCloseInstructionOpen:
-                    case OrderOpenCloseInstruction.OrderOpenCloseInstructionOpenClosePos:
+                    case OrderOpenCloseInstruction.Open:
+                    case OrderOpenCloseInstruction.Default:
                         break;
                     default:
                         throw new ApplicationException(String.Format("Invalid OpenCloseInstruction() for entry order: \"{0}\".", o));
@@ -910,16 +910,16 @@ namespace rtsdf_excel_udf
             /// belongs to the system.
             /// </summary>
             public ExitData (EntryData newEntry, OrderData newExitOrder, ExcelReference newWhen, string newName)
-                : base(newEntry == null ? 0 : (newEntry.Side == TradeSide.TradeSideBuy ? TradeSide.TradeSideSell : TradeSide.TradeSideBuy), newExitOrder, newWhen, newName, "exit")
+                : base(newEntry == null ? 0 : (newEntry.Side == TradeSide.Long ? TradeSide.Short : TradeSide.Long), newExitOrder, newWhen, newName, "exit")
             {
                 if (newEntry != null)
                     EntryRef = newEntry.Ref;
                 var o = newExitOrder.RtsdfOrder.OpenCloseInstruction();
                 switch (o)
                 {
-                    case OrderOpenCloseInstruction.OrderOpenCloseInstructionOpen:
-                    case OrderOpenCloseInstruction.OrderOpenCloseInstructionClose:
-                    case OrderOpenCloseInstruction.OrderOpenCloseInstructionCloseAllPos:
+                    case OrderOpenCloseInstruction.Open:
+                    case OrderOpenCloseInstruction.Close:
+                    case OrderOpenCloseInstruction.Default:
                         break;
                     default:
                         throw new ApplicationException(String.Format("Invalid OpenCloseInstruction() for exit order: \"{0}\".", o));

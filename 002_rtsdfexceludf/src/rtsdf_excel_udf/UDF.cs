@@ -165,7 +165,7 @@ namespace rtsdf_excel_udf
     /// </summary>
     static bool ValidateSize(object Size, out int Result, out rtsdf.OrderSizeType SizeType, string Name = "Size")
     {
-      SizeType = rtsdf.OrderSizeType.STT_UNDEF;
+      SizeType = rtsdf.OrderSizeType.Default;
       Result = 0;
       // A cell reference is read first, so the value it holds goes through the same string and
       // type checks as a literal argument.
@@ -186,7 +186,7 @@ namespace rtsdf_excel_udf
           // Only the exact, case-sensitive word "Working" selects working size; the regex admits
           // only "Working" or "Total", so everything else here is total.
           SizeType = (m.Groups["type"].Value == "Working") ?
-            rtsdf.OrderSizeType.STT_WORKING : rtsdf.OrderSizeType.STT_TOTAL;
+            rtsdf.OrderSizeType.Working : rtsdf.OrderSizeType.Total;
           Size = m.Groups["size"].Value;
         }
       }

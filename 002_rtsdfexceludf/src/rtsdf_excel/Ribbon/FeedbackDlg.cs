@@ -73,7 +73,7 @@ namespace rtsdf_excel.Ribbon
             try
             {
                 // Any failure to reach Excel leaves _workbook null, and the dialog still opens.
-                var excel = (Application)ExcelDna.Integration.ExcelDnaUtil.Application;
+                var excel = (Microsoft.Office.Interop.Excel.Application)ExcelDna.Integration.ExcelDnaUtil.Application;
                 _workbook = excel.ActiveWorkbook;
             }
             catch (Exception)

@@ -1,0 +1,44 @@
+using System;
+using ExcelDna.Integration;
+using rtsdf_simplified_interface;
+
+namespace rtsdf_excel_udf
+{
+    public static partial class UDF
+    {
+        /// <summary>
+        /// The common part of a Buy(), Sell() or Exit() rule: side, order, When signal, name, and
+        /// the native id once the system has started it.
+        /// </summary>
+        public abstract class TradeData : BaseData
+        {
+            public string Name {get; private set;}
+            public TradeSide Side {get; private set;}
+            public OrderData Order {get; private set;}
+            public ExcelReference When {get; protected set;}
+
+            /// <summary>
+            /// The native trade's TypeId; 0 until the system has started the rule.
+            /// </summary>
+            public long Id {get; protected set;}
+
+            public abstract TradeT RtsdfTrade {get;}
+
+            /// <summary>
+            /// The rule's side becomes its order's side, so the order buys or sells for it; a side of
+            /// 0 (a system exit) keeps the side given in the order formula.
+            /// </summary>
+            protected TradeData (TradeSide side, OrderData order, ExcelReference when, string name, string kind)
+            {
+                if (String.IsNullOrEmpty(name))
+                    throw new ApplicationException("Please specify " + kind + " name.");
+                Side = side;
+                Order = order;
+                When = when;
+                Name = name;
+                if (side != TradeSide.Unknown)
+                    order.RtsdfOrder.Side(side);
+            }
+        }
+    }
+}
