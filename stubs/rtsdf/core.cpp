@@ -632,7 +632,7 @@ static std::string Trim(const std::string& s) {
 
 // Market data: the CSV file named by RTSDF_TICKS_FILE holds one trade a line, `time,symbol,price,volume`
 // (a header line allowed; time as ParseTime reads it). Its trades are played in time order, each once per
-// process (a later call plays only trades not played yet). A trade reaches the bars of the instrument whose
+// process and file (a later call plays only trades not played yet). A trade reaches the bars of the instrument whose
 // symbol or full symbol is the trade's symbol (a spread's bars take the trades given under the spread's symbol). For each trade, while EngineNow() gives its time:
 // the bars of its instrument, LineTime/LineTimeLag and the session studies are updated, the router fills the
 // working orders (RouterOnTrade), then Pulse.
@@ -658,9 +658,9 @@ void PlayMarketData() {
     }
   }
   std::stable_sort(ticks.begin(), ticks.end(), [](const Tick& a, const Tick& b) { return a.time < b.time; });
-  for (size_t i = Played().size(); i < ticks.size(); ++i) {
+  for (size_t& i = Global<std::map<std::string, size_t>>()[f]; i < ticks.size();) {  // trades of this file not played yet
     Lock g(EngineLock());
-    const Tick& t = ticks[i];
+    const Tick& t = ticks[i++];
     Played().push_back(t);
     PlayTime() = t.time;
     try {

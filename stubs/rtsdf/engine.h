@@ -23,7 +23,7 @@ template <class T> T& Req(T* p, const char* what) { if (!p) throw std::invalid_a
 // (and `lead` points more). Engine-fed series (no calc) are filled with Push/Revise.
 struct StudyImpl {
   std::string name;
-  double defval = 0;
+  double defval = NAN;            // value where the series has no point (NaN: none)
   bool manual = false, constant = false;
   std::vector<long long> t;
   std::vector<double> v;

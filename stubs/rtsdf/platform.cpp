@@ -245,9 +245,9 @@ void MarketDataSourceT::Terminate() {
   Log(p->log, LR_Info, "Market data source terminated.");
   Connected(p->connected, false);
 }
-StudyT& MarketDataSourceT::IsConnected() { return p->connected; }
-StudyT& MarketDataSourceT::LineTime() { return p->line_time; }
-StudyT& MarketDataSourceT::LineTimeLag() { return p->line_lag; }
+StudyT MarketDataSourceT::IsConnected() { return p->connected; }
+StudyT MarketDataSourceT::LineTime() { return p->line_time; }
+StudyT MarketDataSourceT::LineTimeLag() { return p->line_lag; }
 StringMap MarketDataSourceT::EnvironmentInfo() { return Environment(p->api, p->initialized, p->timeout); }
 
 OrderRouterT::OrderRouterT() : p(std::make_shared<RouterState>()) {}
@@ -271,7 +271,7 @@ void OrderRouterT::Terminate() {
   Log(p->log, LR_Info, "Order router terminated.");
   Connected(p->connected, false);
 }
-StudyT& OrderRouterT::IsConnected() { return p->connected; }
+StudyT OrderRouterT::IsConnected() { return p->connected; }
 StringMap OrderRouterT::EnvironmentInfo() {
   auto r = Environment(p->api, p->initialized, p->timeout);
   r["MaxTransactionsPerSecond"] = std::to_string(p->tps);

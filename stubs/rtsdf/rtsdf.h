@@ -288,9 +288,9 @@ public:
   virtual bool IsInitialized();
   virtual void Initialize(LoggerT* logger);
   virtual void Terminate();
-  virtual StudyT& IsConnected();
-  virtual StudyT& LineTime();
-  virtual StudyT& LineTimeLag();
+  virtual StudyT IsConnected();
+  virtual StudyT LineTime();
+  virtual StudyT LineTimeLag();
   virtual void Subscribe(InstrumentT* instrument);
   virtual void Subscribe(BarT* bar);
   InstrumentT AddInstrument(const std::string& symbol);
@@ -394,7 +394,7 @@ public:
   virtual bool IsInitialized();
   virtual void Initialize(LoggerT* logger);
   virtual void Terminate();
-  virtual StudyT& IsConnected();
+  virtual StudyT IsConnected();
   virtual void PlaceOrder(OrderT* order);
   virtual void ReplaceOrder(OrderT* order, OrderReplacibleT* replacement);
   virtual void CancelOrder(OrderT* order);

@@ -72,7 +72,7 @@ std::string CsvSettings::FilePath() {
   char last = dir.back();
   return dir + (last == '/' || last == '\\' ? "" : "/") + file;
 }
-char CsvSettings::Separator() { return sep.empty() ? ',' : sep[0]; }
+char CsvSettings::Separator() { return sep.empty() ? '\t' : sep[0]; }
 CsvSettings& CsvSettings::FileName(const std::string& name) { file = name; named = !name.empty(); return *this; }
 CsvSettings& CsvSettings::DirPath(const std::string& path) { dir = path; return *this; }
 CsvSettings& CsvSettings::Separator(const std::string& separator) {
@@ -795,6 +795,8 @@ static OrderP PlaceFor(SystemImpl& sys, const TradeP& t, TradeSide side, int qty
   o->total = qty;
   auto& st = sys.settings;
   if (!o->instrument && o->symbol.empty() && !st.DefaultInstrument.empty()) o->symbol = st.DefaultInstrument;
+  // with no default instrument, the system trades the instrument of its input bars (AddInput)
+  if (!o->instrument && o->symbol.empty() && !sys.inputs.empty()) o->instrument = sys.inputs[0]->instrument;
   if (o->account.empty()) o->account = st.DefaultAccount;
   if (!o->dur_set) { o->duration = st.DefaultDuration; if (o->duration == OD_GTD && !o->gtd) o->gtd = st.DefaultGTD; }
   if (o->hedge == OH_Unknown) o->hedge = st.DefaultHedgeType;
@@ -983,7 +985,7 @@ void TradingSystemT::MaxPosition(int n) { p->settings.MaxPosition = n; }
 void TradingSystemT::MaxPyramid(int n) { p->settings.MaxPyramid = n; }
 InstrumentT* TradingSystemT::DefaultInstrument() {
   LOCK;
-  if (p->settings.DefaultInstrument.empty()) return nullptr;
+  if (p->settings.DefaultInstrument.empty()) return p->inputs.empty() ? nullptr : (p->def_inst.p = p->inputs[0]->instrument, &p->def_inst);
   p->def_inst.p = FindInstrument(p->settings.DefaultInstrument, true);
   return p->def_inst.p ? &p->def_inst : nullptr;
 }

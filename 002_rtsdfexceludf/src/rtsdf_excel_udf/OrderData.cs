@@ -8,18 +8,31 @@ namespace rtsdf_excel_udf
     public static partial class UDF
     {
         /// <summary>
-        /// The order of a Market(), Limit(), Stop() or StopLimit() cell, and the When signal of the
-        /// rule that trades it once the system has started that rule.
+        /// The order of a Market(), Limit(), Stop() or StopLimit() cell; a rule trades it through
+        /// its own OrderData, which also holds the rule's side and When signal.
         /// </summary>
         public class OrderData : BaseData
         {
             public OrderT RtsdfOrder {get; private set;}
+            TradeSide Side;
             StudyT WhenStudy;
 
             public OrderData (OrderT order)
             {
                 RtsdfOrder = order;
             }
+
+            /// <summary>
+            /// A rule's view of the order of an order cell: the same native order, on the rule's
+            /// side; a side of 0 (a system exit) keeps the side given in the order formula.
+            /// </summary>
+            public OrderData (OrderData order, TradeSide side) : this(order.RtsdfOrder)
+            {
+                Ref = order.Ref;
+                Side = side;
+            }
+
+            TradeSide RuleSide => Side != TradeSide.Unknown ? Side : RtsdfOrder.Side();
 
             public override OrderData OrderUDF => this;
 
@@ -30,7 +43,7 @@ namespace rtsdf_excel_udf
             /// </summary>
             public override BaseData RegisterOrderUDF (OrderData newOrder)
             {
-                if (!Table.Values.Any(u => u is TradeData && ((TradeData)u).Order == this && u.IsRunning))
+                if (!Table.Values.Any(u => u is TradeData && ((TradeData)u).Order.RtsdfOrder == RtsdfOrder && u.IsRunning))
                     return newOrder;
                 var o = newOrder.RtsdfOrder;
                 if (o.Type() != RtsdfOrder.Type())
@@ -55,12 +68,12 @@ namespace rtsdf_excel_udf
             }
 
             /// <summary>
-            /// The entry trades this order on the order's side (set by the entry), when the When
-            /// cell signals; without When the order has no signal.
+            /// The entry trades this order on the rule's side when the When cell signals; without
+            /// When the entry gets no signal.
             /// </summary>
             public void RegisterRtsdfEntry (TradeEntryT entry, ExcelReference when)
             {
-                var rule = RtsdfOrder.Side() == TradeSide.Short ? entry.Sell(RtsdfOrder) : entry.Buy(RtsdfOrder);
+                var rule = RuleSide == TradeSide.Short ? entry.Sell(RtsdfOrder) : entry.Buy(RtsdfOrder);
                 WhenStudy = (when == null) ? null : ExcelStudy(when, ConvertWhen(when, "When"));
                 if (WhenStudy != null)
                     rule.When(WhenStudy);
@@ -72,23 +85,22 @@ namespace rtsdf_excel_udf
             /// </summary>
             public void RegisterRtsdfExit (TradeExitT exit, ExcelReference when)
             {
-                var side = RtsdfOrder.Side();
+                var side = RuleSide;
                 var rule = side == TradeSide.Long ? exit.Buy(RtsdfOrder) : side == TradeSide.Short ? exit.Sell(RtsdfOrder) : exit.PrototypeOrder(RtsdfOrder);
                 WhenStudy = (when == null) ? null : ExcelStudy(when, ConvertWhen(when, "When"));
                 if (WhenStudy != null)
                     rule.When(WhenStudy);
             }
 
-            public override string ToString () => Describe(RtsdfOrder);
+            public override string ToString () => Describe(RtsdfOrder, RuleSide);
 
             /// <summary>
             /// The order's text, e.g. "Market 1 EP", "Buy Limit 2 EP @ 4500.25" or
             /// "StopLimit 1 @ 4490 / 4489" (stop / limit); the symbol shows when the formula gives
             /// one.
             /// </summary>
-            public static string Describe (OrderT order)
+            public static string Describe (OrderT order, TradeSide side)
             {
-                var side = order.Side();
                 var type = order.Type();
                 // Market is spelled out: OrderType.Default shares its value, and either name may
                 // come out of ToString.

@@ -18,7 +18,7 @@ namespace rtsdf_excel_udf
             public static string[] All (string Trade, OrderT Order)
             {
                 var status = Order.Status();
-                var state = String.Format("{0:HH:mm:ss} {1}: {2} {3}", DateTime.FromOADate(rtsdf_simplified_interface_charp_proxy.Rtsdf2OleTime(Order.LastChangeTime())), Trade, status, OrderData.Describe(Order));
+                var state = String.Format("{0:HH:mm:ss} {1}: {2} {3}", DateTime.FromOADate(rtsdf_simplified_interface_charp_proxy.Rtsdf2OleTime(Order.LastChangeTime())), Trade, status, OrderData.Describe(Order, Order.Side()));
                 if (status == rtsdf_simplified_interface.OrderStatus.Failed)
                     state += ": " + Order.Failure();
                 var log = (Order.Log() ?? "").Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);

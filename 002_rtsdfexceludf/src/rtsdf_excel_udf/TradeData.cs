@@ -25,19 +25,18 @@ namespace rtsdf_excel_udf
             public abstract TradeT RtsdfTrade {get;}
 
             /// <summary>
-            /// The rule's side becomes its order's side, so the order buys or sells for it; a side of
-            /// 0 (a system exit) keeps the side given in the order formula.
+            /// The rule gets its own view of the order, so one order cell can serve several rules:
+            /// they share the native order, and each trades it on its own side with its own When
+            /// signal.
             /// </summary>
             protected TradeData (TradeSide side, OrderData order, ExcelReference when, string name, string kind)
             {
                 if (String.IsNullOrEmpty(name))
                     throw new ApplicationException("Please specify " + kind + " name.");
                 Side = side;
-                Order = order;
+                Order = new OrderData(order, side);
                 When = when;
                 Name = name;
-                if (side != TradeSide.Unknown)
-                    order.RtsdfOrder.Side(side);
             }
         }
     }
