@@ -35,7 +35,7 @@ namespace Tests
             Assert.Equal(1, R.LoLevel(s, 3)[1].Value());
             Assert.Equal(9, s.Lag(1).Value());
             Assert.Equal(5, s[2].Value());
-            var t = Series(2, 2, 2, 2, 2, 2, 2);
+            var t = R.Constant(2);
             Assert.Equal(new double[] { 0, 1, 1 }, new[] { (s > t).Value(), (s > t).ValueByLag(1), (s >= t).Value() });
             Assert.Equal(new double[] { 0, 1 }, new[] { ((s > t) & (s < R.Constant(5))).ValueByLag(1), ((s > t) | (s < t)).ValueByLag(3) });
         }

@@ -140,7 +140,7 @@ struct TradeImpl {                       // an entry or an exit
 };
 
 struct SystemImpl {
-  TradingSystemSettings settings;
+  std::shared_ptr<TradingSystemSettings::Data> settings;  // shared with the settings object the system was made with
   std::shared_ptr<ContextImpl> cxt;
   TradingSystemT* director = nullptr;    // the object C# made (its Initialize/Terminate), while it lives
   std::unique_ptr<TradingSystemT> inner; // the object InnerObjectPtr gives out

@@ -55,23 +55,6 @@ public:
 
 class TradingSystemSettings {
 public:
-  std::string DefaultAccount;
-  std::string DefaultInstrument;
-  OrderDuration DefaultDuration = OD_Day;
-  long long DefaultGTD = 0;
-  TradeMatchingType TradeMatching = TM_FIFO;
-  bool IsReversalSystem = false;
-  bool CancellAllOnStop = true;
-  bool LiquidateOnStop = false;
-  int MaxPyramid = 0;
-  int MaxPosition = 0;
-  CsvSettings SaveFillsToCSV;
-  CsvSettings SaveTradesToCSV;
-  std::string DefaultAggrExecPattern;
-  std::string DefaultSpreadExecPattern;
-  std::string DefaultMiFIDAlgoID;
-  OrderHedgeType DefaultHedgeType = OH_Unknown;
-  std::string DefaultLocateID;
   TradingSystemSettings(const std::string& tsys_name);
   TradingSystemSettings();
   std::string GetName();
@@ -90,7 +73,30 @@ public:
   TradingSystemSettings& SetDefaultMiFIDAlgoID(const std::string& id);
   TradingSystemSettings& SetDefaultHedgeType(const std::string& type);
   TradingSystemSettings& SetDefaultLocateID(const std::string& id);
-  std::string Name;
+#ifndef SWIG
+  // The values live in one shared object, so a system sees later changes of the settings it was made with.
+  struct Data {
+    std::string DefaultAccount;
+    std::string DefaultInstrument;
+    OrderDuration DefaultDuration = OD_Day;
+    long long DefaultGTD = 0;
+    TradeMatchingType TradeMatching = TM_FIFO;
+    bool IsReversalSystem = false;
+    bool CancellAllOnStop = true;
+    bool LiquidateOnStop = false;
+    int MaxPyramid = 0;
+    int MaxPosition = 0;
+    CsvSettings SaveFillsToCSV;
+    CsvSettings SaveTradesToCSV;
+    std::string DefaultAggrExecPattern;
+    std::string DefaultSpreadExecPattern;
+    std::string DefaultMiFIDAlgoID;
+    OrderHedgeType DefaultHedgeType = OH_Unknown;
+    std::string DefaultLocateID;
+    std::string Name;
+  };
+  std::shared_ptr<Data> p = std::make_shared<Data>();
+#endif
 };
 
 class StudyT {

@@ -46,6 +46,27 @@ template <class T> static const T& swig_keep(const T& v) { static thread_local T
 %immutable BarT::Low;
 %immutable BarT::Close;
 
+%rw(TradingSystemSettings, std::string, DefaultAccount, self->p->DefaultAccount, self->p->DefaultAccount = val)
+%rw(TradingSystemSettings, std::string, DefaultInstrument, self->p->DefaultInstrument, self->p->DefaultInstrument = val)
+%rw(TradingSystemSettings, OrderDuration, DefaultDuration, self->p->DefaultDuration, self->p->DefaultDuration = val)
+%rw(TradingSystemSettings, long long, DefaultGTD, self->p->DefaultGTD, self->p->DefaultGTD = val)
+%rw(TradingSystemSettings, TradeMatchingType, TradeMatching, self->p->TradeMatching, self->p->TradeMatching = val)
+%rw(TradingSystemSettings, bool, IsReversalSystem, self->p->IsReversalSystem, self->p->IsReversalSystem = val)
+%rw(TradingSystemSettings, bool, CancellAllOnStop, self->p->CancellAllOnStop, self->p->CancellAllOnStop = val)
+%rw(TradingSystemSettings, bool, LiquidateOnStop, self->p->LiquidateOnStop, self->p->LiquidateOnStop = val)
+%rw(TradingSystemSettings, int, MaxPyramid, self->p->MaxPyramid, self->p->MaxPyramid = val)
+%rw(TradingSystemSettings, int, MaxPosition, self->p->MaxPosition, self->p->MaxPosition = val)
+%rw(TradingSystemSettings, std::string, DefaultAggrExecPattern, self->p->DefaultAggrExecPattern, self->p->DefaultAggrExecPattern = val)
+%rw(TradingSystemSettings, std::string, DefaultSpreadExecPattern, self->p->DefaultSpreadExecPattern, self->p->DefaultSpreadExecPattern = val)
+%rw(TradingSystemSettings, std::string, DefaultMiFIDAlgoID, self->p->DefaultMiFIDAlgoID, self->p->DefaultMiFIDAlgoID = val)
+%rw(TradingSystemSettings, OrderHedgeType, DefaultHedgeType, self->p->DefaultHedgeType, self->p->DefaultHedgeType = val)
+%rw(TradingSystemSettings, std::string, DefaultLocateID, self->p->DefaultLocateID, self->p->DefaultLocateID = val)
+%rw(TradingSystemSettings, std::string, Name, self->p->Name, self->p->Name = val)
+%extend TradingSystemSettings { CsvSettings SaveFillsToCSV; CsvSettings SaveTradesToCSV; }
+%{ static const CsvSettings& TradingSystemSettings_SaveFillsToCSV_get(TradingSystemSettings* self) { return self->p->SaveFillsToCSV; }
+   static void TradingSystemSettings_SaveFillsToCSV_set(TradingSystemSettings* self, const CsvSettings& val) { self->p->SaveFillsToCSV = val; }
+   static const CsvSettings& TradingSystemSettings_SaveTradesToCSV_get(TradingSystemSettings* self) { return self->p->SaveTradesToCSV; }
+   static void TradingSystemSettings_SaveTradesToCSV_set(TradingSystemSettings* self, const CsvSettings& val) { self->p->SaveTradesToCSV = val; } %}
 %rw(StudyT, double, SValue, self->Value(), self->Value(val))
 %ro(InstrumentT, std::string, Symbol, self->get__Symbol())
 %ro(InstrumentT, std::string, FullSymbol, self->get__FullSymbol())

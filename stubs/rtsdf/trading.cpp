@@ -92,33 +92,33 @@ bool CsvSettings::IsSet() { return !file.empty() && (named || !dir.empty()); }
 
 // ---------------------------------------------------------------------------------------------
 // TradingSystemSettings
-TradingSystemSettings::TradingSystemSettings(const std::string& tsys_name) : TradingSystemSettings() { Name = tsys_name; }
-TradingSystemSettings::TradingSystemSettings() { SaveFillsToCSV.file = "fills.csv"; SaveTradesToCSV.file = "trades.csv"; }
-std::string TradingSystemSettings::GetName() { return Name; }
-TradingSystemSettings& TradingSystemSettings::SetName(const std::string& name) { Name = name; return *this; }
-TradingSystemSettings& TradingSystemSettings::SetDefaultAccount(const std::string& account) { DefaultAccount = account; return *this; }
-TradingSystemSettings& TradingSystemSettings::SetDefaultInstrument(const std::string& symbol) { DefaultInstrument = symbol; return *this; }
+TradingSystemSettings::TradingSystemSettings(const std::string& tsys_name) : TradingSystemSettings() { p->Name = tsys_name; }
+TradingSystemSettings::TradingSystemSettings() { p->SaveFillsToCSV.file = "fills.csv"; p->SaveTradesToCSV.file = "trades.csv"; }
+std::string TradingSystemSettings::GetName() { return p->Name; }
+TradingSystemSettings& TradingSystemSettings::SetName(const std::string& name) { p->Name = name; return *this; }
+TradingSystemSettings& TradingSystemSettings::SetDefaultAccount(const std::string& account) { p->DefaultAccount = account; return *this; }
+TradingSystemSettings& TradingSystemSettings::SetDefaultInstrument(const std::string& symbol) { p->DefaultInstrument = symbol; return *this; }
 TradingSystemSettings& TradingSystemSettings::SetDefaultDuration(const std::string& duration) {
-  long long gtd = DefaultGTD; DefaultDuration = ParseDuration(duration, gtd); DefaultGTD = gtd; return *this;
+  long long gtd = p->DefaultGTD; p->DefaultDuration = ParseDuration(duration, gtd); p->DefaultGTD = gtd; return *this;
 }
-TradingSystemSettings& TradingSystemSettings::SetTradeMatching(TradeMatchingType matching) { TradeMatching = matching; return *this; }
-TradingSystemSettings& TradingSystemSettings::SetIsReversalSystem(bool on) { IsReversalSystem = on; return *this; }
-TradingSystemSettings& TradingSystemSettings::SetCancellAllOnStop(bool on) { CancellAllOnStop = on; return *this; }
-TradingSystemSettings& TradingSystemSettings::SetLiquidateOnStop(bool on) { LiquidateOnStop = on; return *this; }
-TradingSystemSettings& TradingSystemSettings::SetMaxPyramid(int n) { MaxPyramid = n; return *this; }
-TradingSystemSettings& TradingSystemSettings::SetMaxPosition(int n) { MaxPosition = n; return *this; }
-TradingSystemSettings& TradingSystemSettings::SetDefaultAggrExecPattern(const std::string& pattern) { DefaultAggrExecPattern = pattern; return *this; }
-TradingSystemSettings& TradingSystemSettings::SetDefaultSpreadExecPattern(const std::string& pattern) { DefaultSpreadExecPattern = pattern; return *this; }
-TradingSystemSettings& TradingSystemSettings::SetDefaultMiFIDAlgoID(const std::string& id) { DefaultMiFIDAlgoID = id; return *this; }
+TradingSystemSettings& TradingSystemSettings::SetTradeMatching(TradeMatchingType matching) { p->TradeMatching = matching; return *this; }
+TradingSystemSettings& TradingSystemSettings::SetIsReversalSystem(bool on) { p->IsReversalSystem = on; return *this; }
+TradingSystemSettings& TradingSystemSettings::SetCancellAllOnStop(bool on) { p->CancellAllOnStop = on; return *this; }
+TradingSystemSettings& TradingSystemSettings::SetLiquidateOnStop(bool on) { p->LiquidateOnStop = on; return *this; }
+TradingSystemSettings& TradingSystemSettings::SetMaxPyramid(int n) { p->MaxPyramid = n; return *this; }
+TradingSystemSettings& TradingSystemSettings::SetMaxPosition(int n) { p->MaxPosition = n; return *this; }
+TradingSystemSettings& TradingSystemSettings::SetDefaultAggrExecPattern(const std::string& pattern) { p->DefaultAggrExecPattern = pattern; return *this; }
+TradingSystemSettings& TradingSystemSettings::SetDefaultSpreadExecPattern(const std::string& pattern) { p->DefaultSpreadExecPattern = pattern; return *this; }
+TradingSystemSettings& TradingSystemSettings::SetDefaultMiFIDAlgoID(const std::string& id) { p->DefaultMiFIDAlgoID = id; return *this; }
 TradingSystemSettings& TradingSystemSettings::SetDefaultHedgeType(const std::string& type) {
   std::string t = Upper(Trim(type));
-  if (t == "A" || t == "ARBITRAGE") DefaultHedgeType = OH_Arbitrage;
-  else if (t == "H" || t == "HEDGE") DefaultHedgeType = OH_Hedge;
-  else if (t == "S" || t == "SPECULATION") DefaultHedgeType = OH_Speculation;
+  if (t == "A" || t == "ARBITRAGE") p->DefaultHedgeType = OH_Arbitrage;
+  else if (t == "H" || t == "HEDGE") p->DefaultHedgeType = OH_Hedge;
+  else if (t == "S" || t == "SPECULATION") p->DefaultHedgeType = OH_Speculation;
   else throw std::invalid_argument("Invalid hedge type \"" + type + "\": should be Arbitrage, Hedge or Speculation (A, H or S).");
   return *this;
 }
-TradingSystemSettings& TradingSystemSettings::SetDefaultLocateID(const std::string& id) { DefaultLocateID = id; return *this; }
+TradingSystemSettings& TradingSystemSettings::SetDefaultLocateID(const std::string& id) { p->DefaultLocateID = id; return *this; }
 
 // ---------------------------------------------------------------------------------------------
 // TradingAccountT: ids are given in the order accounts are first seen, from 1.
@@ -170,7 +170,7 @@ static TradeSide RuleSide(const TradeImpl& t) {
   if (auto e = t.entry.lock()) { TradeSide s = RuleSide(*e); return s == TS_Unknown ? s : (TradeSide)-s; }
   return TS_Unknown;
 }
-static TradeMatchingType Matching(const TradeImpl& t) { auto s = SysOf(t); return s ? s->settings.TradeMatching : TM_FIFO; }
+static TradeMatchingType Matching(const TradeImpl& t) { auto s = SysOf(t); return s ? s->settings->TradeMatching : TM_FIFO; }
 
 // ---------------------------------------------------------------------------------------------
 // Studies: list studies (one point per order, fill, ...) are rebuilt from the state; value studies
@@ -404,9 +404,9 @@ static void AddMatch(TradeImpl& entry, TradeImpl* exit, const TradeImpl::Lot& lo
   if (exit) exit->matched.push_back(m);
   auto sys = SysOf(entry);
   if (sys)
-    CsvLine(sys->settings.SaveTradesToCSV,
+    CsvLine(sys->settings->SaveTradesToCSV,
             {"Time", "System", "Entry", "Exit", "Symbol", "Account", "Side", "Size", "EntryPrice", "ExitPrice", "Profit"},
-            {TimeText(time), sys->settings.Name, entry.name, exit ? exit->name : "", m.symbol, m.account,
+            {TimeText(time), sys->settings->Name, entry.name, exit ? exit->name : "", m.symbol, m.account,
              RuleSide(entry) == TS_Short ? "Short" : "Long", std::to_string(size), Num(m.entry_price), Num(price), Num(m.profit)});
 }
 
@@ -439,13 +439,13 @@ static void TradeFill(TradeImpl& t, int qty, double price, long long time, const
   t.fills.push_back(FillRec{time, qty, price, order});
   auto sys = SysOf(t);
   if (sys)
-    CsvLine(sys->settings.SaveFillsToCSV, {"Time", "System", "Trade", "Symbol", "Account", "Side", "Size", "Price"},
-            {TimeText(time), sys->settings.Name, t.name, sym, acct, SideText(side), std::to_string(qty), Num(price)});
+    CsvLine(sys->settings->SaveFillsToCSV, {"Time", "System", "Trade", "Symbol", "Account", "Side", "Size", "Price"},
+            {TimeText(time), sys->settings->Name, t.name, sym, acct, SideText(side), std::to_string(qty), Num(price)});
   if (!t.exit) {
-    if (sys && sys->settings.IsReversalSystem) {   // first closes the other side's open position
+    if (sys && sys->settings->IsReversalSystem) {   // first closes the other side's open position
       std::vector<TradeImpl*> opp;
       for (auto& e : sys->entries) if (RuleSide(*e) == -RuleSide(t) && RuleSide(*e) != TS_Unknown) opp.push_back(e.get());
-      qty = CloseLots(opp, nullptr, qty, price, time, sym, sys->settings.TradeMatching);
+      qty = CloseLots(opp, nullptr, qty, price, time, sym, sys->settings->TradeMatching);
     }
     if (qty > 0) t.lots.push_back(TradeImpl::Lot{time, price, qty, sym, acct});
     return;
@@ -707,7 +707,7 @@ static TradeP MakeTrade(const SystemP& sys, const std::string& name, bool exit) 
 
 long long TradeT::get__TypeId() { return p->id; }
 std::string TradeT::get__Type() { return p->name; }
-std::string TradeT::get__LogName() { auto s = SysOf(*p); return (s ? s->settings.Name + ":" : "") + p->name; }
+std::string TradeT::get__LogName() { auto s = SysOf(*p); return (s ? s->settings->Name + ":" : "") + p->name; }
 TradeSide TradeT::get__Side() { return RuleSide(*p); }
 bool TradeT::get__IsLong() { return RuleSide(*p) == TS_Long; }
 bool TradeT::get__IsShort() { return RuleSide(*p) == TS_Short; }
@@ -731,8 +731,8 @@ void TradeT::AddFill(int size, double price, long long time) {
   if (p->side == TS_Unknown && !p->exit) p->side = side;
   std::string sym = p->proto->instrument ? p->proto->instrument->symbol : p->proto->symbol;
   std::string acct = p->proto->account;
-  if (sys && sym.empty()) sym = sys->settings.DefaultInstrument;
-  if (sys && acct.empty()) acct = sys->settings.DefaultAccount;
+  if (sys && sym.empty()) sym = sys->settings->DefaultInstrument;
+  if (sys && acct.empty()) acct = sys->settings->DefaultAccount;
   int qty = std::abs(size);
   if (qty) TradeFill(*p, qty, price, time, sym, acct, side, nullptr);
   Changed();
@@ -793,7 +793,7 @@ static OrderP PlaceFor(SystemImpl& sys, const TradeP& t, TradeSide side, int qty
   auto o = t->proto->Copy();
   o->side = side;
   o->total = qty;
-  auto& st = sys.settings;
+  auto& st = *sys.settings;
   if (!o->instrument && o->symbol.empty() && !st.DefaultInstrument.empty()) o->symbol = st.DefaultInstrument;
   // with no default instrument, the system trades the instrument of its input bars (AddInput)
   if (!o->instrument && o->symbol.empty() && !sys.inputs.empty()) o->instrument = sys.inputs[0]->instrument;
@@ -817,13 +817,13 @@ static void Fire(SystemImpl& sys, const TradeP& t) {
   TradeSide side = RuleSide(*t);
   if (!t->exit) {
     if ((side == TS_Long && Disabled(sys.disable_long)) || (side == TS_Short && Disabled(sys.disable_short))) return;
-    int maxpos = t->max_position ? t->max_position : sys.settings.MaxPosition;
-    int maxpyr = t->max_pyramid ? t->max_pyramid : sys.settings.MaxPyramid;
+    int maxpos = t->max_position ? t->max_position : sys.settings->MaxPosition;
+    int maxpyr = t->max_pyramid ? t->max_pyramid : sys.settings->MaxPyramid;
     int working = 0, nworking = 0;
     for (auto& o : t->orders) if (Working(*o)) { working += o->total - o->filled; nworking++; }
     if (maxpos > 0 && LotsSize(*t) + working + qty > maxpos) return;
     if (maxpyr > 0 && (int)t->lots.size() + nworking + 1 > maxpyr) return;
-    if (sys.settings.IsReversalSystem)   // the order also closes the other side's open position
+    if (sys.settings->IsReversalSystem)   // the order also closes the other side's open position
       for (auto& e : sys.entries) if (RuleSide(*e) == -side && side != TS_Unknown) qty += LotsSize(*e);
   }
   PlaceFor(sys, t, side, qty);
@@ -872,7 +872,7 @@ static void SetStatus(SystemImpl& s, TradingSystemStatus st, const std::string& 
 TradingSystemT::TradingSystemT(TradingSystemContextT* context, TradingSystemSettings* settings) : p(std::make_shared<SystemImpl>()) {
   LOCK;
   p->cxt = Req(context, "context").p;
-  if (settings) p->settings = *settings;
+  p->settings = settings ? settings->p : std::make_shared<TradingSystemSettings::Data>();
   p->director = this;
   p->inner.reset(new TradingSystemT(p));
   p->status_study = NewStudy("Status");
@@ -903,8 +903,8 @@ void TradingSystemT::Shutdown() {
   LOCK;
   if (p->status == SS_Stopped) return;
   SetStatus(*p, SS_Stopping, "Stopping");
-  if (p->settings.CancellAllOnStop) CancelAll();
-  if (p->settings.LiquidateOnStop) {
+  if (p->settings->CancellAllOnStop) CancelAll();
+  if (p->settings->LiquidateOnStop) {
     Liquidate();
     // no more trades come after the stop: the liquidation fills at the last price of its instrument
     for (auto& e : p->entries)
@@ -964,13 +964,13 @@ unsigned long long TradingSystemT::InnerObjectPtr() { return (unsigned long long
 TradeEntryT TradingSystemT::Entry(long long id) {
   LOCK;
   for (auto& e : p->entries) if (e->id == id) return TradeEntryT(e);
-  throw std::out_of_range("No entry " + std::to_string(id) + " in system " + p->settings.Name + ".");
+  throw std::out_of_range("No entry " + std::to_string(id) + " in system " + p->settings->Name + ".");
 }
 TradeExitT TradingSystemT::Exit(long long id) {
   LOCK;
   for (auto& x : p->exits) if (x->id == id) return TradeExitT(x);
   for (auto& e : p->entries) for (auto& x : e->exits) if (x->id == id) return TradeExitT(x);
-  throw std::out_of_range("No exit " + std::to_string(id) + " in system " + p->settings.Name + ".");
+  throw std::out_of_range("No exit " + std::to_string(id) + " in system " + p->settings->Name + ".");
 }
 unsigned int TradingSystemT::NumberOfEntries() { return (unsigned)p->entries.size(); }
 unsigned int TradingSystemT::NumberOfExits() { return (unsigned)p->exits.size(); }
@@ -981,12 +981,12 @@ void TradingSystemT::DisableNewEntries(StudyT* longs, StudyT* shorts, const std:
   p->disable_short = shorts ? shorts->p : nullptr;
 }
 void TradingSystemT::DisableNewEntries(StudyT* longs, StudyT* shorts) { DisableNewEntries(longs, shorts, ""); }
-void TradingSystemT::MaxPosition(int n) { p->settings.MaxPosition = n; }
-void TradingSystemT::MaxPyramid(int n) { p->settings.MaxPyramid = n; }
+void TradingSystemT::MaxPosition(int n) { p->settings->MaxPosition = n; }
+void TradingSystemT::MaxPyramid(int n) { p->settings->MaxPyramid = n; }
 InstrumentT* TradingSystemT::DefaultInstrument() {
   LOCK;
-  if (p->settings.DefaultInstrument.empty()) return p->inputs.empty() ? nullptr : (p->def_inst.p = p->inputs[0]->instrument, &p->def_inst);
-  p->def_inst.p = FindInstrument(p->settings.DefaultInstrument, true);
+  if (p->settings->DefaultInstrument.empty()) return p->inputs.empty() ? nullptr : (p->def_inst.p = p->inputs[0]->instrument, &p->def_inst);
+  p->def_inst.p = FindInstrument(p->settings->DefaultInstrument, true);
   return p->def_inst.p ? &p->def_inst : nullptr;
 }
 
