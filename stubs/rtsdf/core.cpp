@@ -60,7 +60,7 @@ double StudyImpl::Input(size_t k, size_t i, int back) {
   // the driver, or an input on the same clock (same points, same times: a bar's studies, studies of one driver):
   // read by index, so that points with equal times stay apart
   if ((int)k == drv || (!s.constant && s.t.size() == t.size() && s.t[i] == t[i])) {
-    long long j = (long long)i - back - s.offset;
+    long long j = s.Pos((long long)i, back);
     return j >= 0 && j < (long long)s.v.size() ? s.v[j] : s.defval;
   }
   return s.AsOf(i + 1 < t.size() ? t[i + 1] - 1 : LLONG_MAX, back);
@@ -68,15 +68,19 @@ double StudyImpl::Input(size_t k, size_t i, int back) {
 
 double StudyImpl::AsOf(long long time, int back) {
   if (constant) return defval;
-  long long j = (std::upper_bound(t.begin(), t.end(), time) - t.begin()) - 1 - back - offset;
+  long long j = Pos((std::upper_bound(t.begin(), t.end(), time) - t.begin()) - 1, back);
   return j >= 0 && j < (long long)v.size() ? v[j] : defval;
 }
 
 double StudyImpl::AtLag(int lag) {
   Sync();
-  long long j = (long long)v.size() - 1 - lag - offset;
+  long long j = Pos((long long)v.size() - 1, lag);
   return j >= 0 && j < (long long)v.size() ? v[j] : defval;
 }
+
+// Offset(n), as the add-in describes offsets: 1 = the first point, 2 = the second, ... 0 = the last, -1 = the one
+// before; without an offset, the point `back` points before `last`.
+long long StudyImpl::Pos(long long last, int back) const { return offset > 0 ? offset - 1 : last - back + offset; }
 
 long long StudyImpl::TimeAtLag(int lag) {
   Sync();
@@ -104,8 +108,8 @@ StudyT& StudyT::Value(double value) {
   return *this;
 }
 double StudyT::ValueByLag(int lag) { Lock g(EngineLock()); return p->AtLag(lag); }
-// The value offset points back from the last, as if the study had Offset(offset) instead of its own.
-double StudyT::ValueByOffset(int offset) { Lock g(EngineLock()); int o = p->offset; p->offset = 0; double x = p->AtLag(offset); p->offset = o; return x; }
+// The value at offset (1 = first ... 0 = last, -1 = the one before), as if the study had Offset(offset) instead of its own.
+double StudyT::ValueByOffset(int offset) { Lock g(EngineLock()); int o = p->offset; p->offset = offset; double x = p->AtLag(0); p->offset = o; return x; }
 StudyT& StudyT::DefaultValue(double value) { p->defval = value; return *this; }
 long long StudyT::Time() { Lock g(EngineLock()); return p->TimeAtLag(0); }
 long long StudyT::TimeByLag(int lag) { Lock g(EngineLock()); return p->TimeAtLag(lag); }
@@ -269,15 +273,15 @@ void StudySubscriptionT::OnChangeValue(int) {}
 
 static bool Same(double a, double b) { return a == b || (std::isnan(a) && std::isnan(b)); }
 
-// Tells the study's subscribers what changed since they were last told: a new last point (OnNewValue), changed
-// values of the last 256 points seen (OnChangeValue(lag)).
+// Tells the study's subscribers what changed since they were last told: a new last point, or fewer points (a list
+// study's list got shorter, e.g. working orders) (OnNewValue), changed values of the last 256 points seen (OnChangeValue(lag)).
 static void Notify(const SP& s) {
   s->Sync();
   size_t n = s->v.size(), old = s->seen.size(), from = std::min(n, old > 256 ? old - 256 : 0);
   std::vector<int> changed;
   for (size_t i = from; i < std::min(n, old); ++i)
     if (!Same(s->v[i], s->seen[i])) changed.push_back((int)(n - 1 - i));
-  bool fresh = n > old;
+  bool fresh = n != old;
   s->seen.resize(n);
   std::copy(s->v.begin() + from, s->v.end(), s->seen.begin() + from);
   std::vector<StudySubscriptionT*> subs(s->subs.begin(), s->subs.end());
@@ -426,19 +430,21 @@ InstrumentT MarketDataSourceT::AddInstrument(const std::string& symbol) {
   return i;
 }
 
-// Defines (or redefines) an instrument, known by its short symbol (else its full symbol) and its full symbol.
+// Defines (or redefines) an instrument, known by its short symbol (else its full symbol) and its full symbol;
+// a tick size or value of 0 (not given) keeps the instrument's.
 InstrumentT MarketDataSourceT::DefineInstrument(const std::string& full, const std::string& shortsym, const std::string& currency,
                                                 double tick_size, double tick_value) {
   Lock g(EngineLock());
   std::string symbol = shortsym.empty() ? full : shortsym;
   if (symbol.empty()) throw std::invalid_argument("DefineInstrument: no symbol");
-  if (tick_size <= 0 || tick_value <= 0) throw std::invalid_argument("DefineInstrument: tick size and tick value must be positive");
+  if (tick_size < 0 || tick_value < 0) throw std::invalid_argument("DefineInstrument: tick size and tick value must not be negative");
   auto p = FindInstrument(symbol, false);
   if (!p) p = FindInstrument(full, false);
   if (!p) p = std::make_shared<InstrumentImpl>();
   p->symbol = symbol; p->full = full.empty() ? symbol : full; p->shortsym = symbol; p->native = p->full;
   if (!currency.empty()) p->currency = currency;
-  p->tick_size = tick_size; p->tick_value = tick_value;
+  if (tick_size > 0) p->tick_size = tick_size;
+  if (tick_value > 0) p->tick_value = tick_value;
   Instruments()[symbol] = p;
   Instruments()[p->full] = p;
   InstrumentT r;

@@ -1,6 +1,7 @@
 // Stand-in engine internals (see rtsdf.h): the state behind the public handles, shared by the *.cpp files.
 #pragma once
 #include "rtsdf.h"
+#include <climits>
 #include <cmath>
 #include <functional>
 #include <mutex>
@@ -34,12 +35,13 @@ struct StudyImpl {
   std::weak_ptr<SystemImpl> tsys;
   std::set<StudySubscriptionT*> subs;
   std::vector<double> seen;                                // values subscribers were last told of
-  int offset = 0;        // Offset(n): reads give the value n points back (ValueByOffset ignores it)
+  int offset = 0;        // Offset(n): reads give the point at that offset (Pos; ValueByOffset ignores it)
   int lead = 0;          // calc of point i reads this many later input points (centered MA)
   int drv = -1;          // index in `in` of the input whose points this study has
 
   void Sync();
   size_t Size() { Sync(); return v.size(); }
+  long long Pos(long long last, int back) const;  // index of the point read, Offset applied
   double AtLag(int lag);          // value lag points back from the last (defval when there is none)
   long long TimeAtLag(int lag);
   double AsOf(long long time, int back = 0);  // value of the last point at or before time, back points earlier
@@ -128,7 +130,7 @@ struct TradeImpl {                       // an entry or an exit
   std::weak_ptr<TradeImpl> entry;                        // an exit's entry
   std::vector<std::shared_ptr<TradeImpl>> exits;
   std::weak_ptr<SystemImpl> sys;
-  int max_position = 0, max_pyramid = 0;
+  int max_position = INT_MIN, max_pyramid = INT_MIN;   // INT_MIN: the system's; negative: no limit
   // trading.cpp: an entry's open fills (lots), matched entry/exit fill pairs, studies by kind,
   // and the hidden exit that Liquidate uses
   struct Lot { long long time; double price; int size; std::string symbol, account; };

@@ -84,8 +84,8 @@ public:
     bool IsReversalSystem = false;
     bool CancellAllOnStop = true;
     bool LiquidateOnStop = false;
-    int MaxPyramid = 0;
-    int MaxPosition = 0;
+    int MaxPyramid = -1;   // negative: no limit
+    int MaxPosition = -1;
     CsvSettings SaveFillsToCSV;
     CsvSettings SaveTradesToCSV;
     std::string DefaultAggrExecPattern;

@@ -83,7 +83,8 @@ CsvSettings& CsvSettings::Separator(const std::string& separator) {
   else if (s == "PIPE") sep = "|";
   else if (s == "SPACE" || separator == " ") sep = " ";
   else if (s.empty()) sep = "\t";
-  else sep = s.substr(0, 1);
+  else if (s == "," || s == ";" || s == "|") sep = s;
+  else throw std::invalid_argument("Unknown CSV separator \"" + separator + "\": shall be \"tab\", \",\", \";\" or \"|\".");
   return *this;
 }
 // A file is written when its folder is set or a file name was given explicitly (the default names
@@ -332,16 +333,16 @@ static double SystemValue(SystemImpl& sys, const std::string& key) {
   std::string kind, side, sym, acct;
   std::getline(in, kind, '|'); std::getline(in, side, '|'); std::getline(in, sym, '|'); std::getline(in, acct, '|');
   int sd = std::stoi(side);
-  double pos = 0, profit = 0;
-  std::vector<const TradeImpl::Lot*> lots;
+  double pos = 0, value = 0, profit = 0;   // value: sum of signed size * price of the open lots
   for (auto& e : sys.entries) {
     if (sd && RuleSide(*e) != (TradeSide)sd) continue;
     pos += SideSign(RuleSide(*e)) * LotsSize(*e, sym, acct);
-    for (auto& l : e->lots) if ((sym.empty() || l.symbol == sym) && (acct.empty() || l.account == acct)) lots.push_back(&l);
+    for (auto& l : e->lots) if ((sym.empty() || l.symbol == sym) && (acct.empty() || l.account == acct)) value += SideSign(RuleSide(*e)) * l.size * l.price;
     for (auto& m : e->matched) if ((sym.empty() || m.symbol == sym) && (acct.empty() || m.account == acct)) profit += m.profit;
   }
   if (kind == "OpenPosition") return pos;
-  if (kind == "AverageEntryPrice") return AvgPrice(lots);
+  // the price at which the net position has its open trade equity: pos * (market - average)
+  if (kind == "AverageEntryPrice") return pos ? value / pos : NAN;
   return profit;
 }
 static StudyP SystemStudy(SystemImpl& sys, const std::string& kind, int side, const std::string& sym, const std::string& acct) {
@@ -521,7 +522,6 @@ static void Resync(const OrderP& o) {
 // A trade played: fills the working orders of that symbol.
 void RouterOnTrade(const std::string& symbol, long long time, double price, double volume) {
   LOCK;
-  (void)volume;
   g_last_price[symbol] = price;
   g_in_router++;
   std::vector<OrderP> orders;
@@ -541,7 +541,8 @@ void RouterOnTrade(const std::string& symbol, long long time, double price, doub
         break;
       default: fill = true;
     }
-    if (fill) { OrderFill(o, o->total - o->filled, price, time); any = true; }
+    int rest = o->total - o->filled;   // a trade fills at most its volume
+    if (fill) { OrderFill(o, volume > 0 ? std::min(rest, (int)volume) : rest, price, time); any = true; }
   }
   g_in_router--;
   if (any) { UpdateStudies(); g_dirty = true; }
@@ -690,6 +691,9 @@ std::string OrderT::Log() {
   if (o.type == OT_Stop || o.type == OT_StopLimit) s << " S=" << Num(stp);
   s << " " << durs[o.duration];
   if (!o.account.empty()) s << " Acct=" << o.account;
+  static const char* hedges[] = {"", "Arbitrage", "Hedge", "Speculation"};
+  if (o.hedge != OH_Unknown) s << " Hedge=" << hedges[o.hedge];
+  if (!o.mifid.empty()) s << " MiFID=" << o.mifid;
   s << " " << states[o.status] << " Filled=" << o.filled;
   if (o.filled) s << " Avg=" << Num(o.fill_value / o.filled);
   if (!o.failure.empty()) s << " Failure: " << o.failure;
@@ -817,12 +821,12 @@ static void Fire(SystemImpl& sys, const TradeP& t) {
   TradeSide side = RuleSide(*t);
   if (!t->exit) {
     if ((side == TS_Long && Disabled(sys.disable_long)) || (side == TS_Short && Disabled(sys.disable_short))) return;
-    int maxpos = t->max_position ? t->max_position : sys.settings->MaxPosition;
-    int maxpyr = t->max_pyramid ? t->max_pyramid : sys.settings->MaxPyramid;
+    int maxpos = t->max_position != INT_MIN ? t->max_position : sys.settings->MaxPosition;
+    int maxpyr = t->max_pyramid != INT_MIN ? t->max_pyramid : sys.settings->MaxPyramid;
     int working = 0, nworking = 0;
     for (auto& o : t->orders) if (Working(*o)) { working += o->total - o->filled; nworking++; }
-    if (maxpos > 0 && LotsSize(*t) + working + qty > maxpos) return;
-    if (maxpyr > 0 && (int)t->lots.size() + nworking + 1 > maxpyr) return;
+    if (maxpos >= 0 && LotsSize(*t) + working + qty > maxpos) return;
+    if (maxpyr >= 0 && (int)t->lots.size() + nworking + 1 > maxpyr) return;
     if (sys.settings->IsReversalSystem)   // the order also closes the other side's open position
       for (auto& e : sys.entries) if (RuleSide(*e) == -side && side != TS_Unknown) qty += LotsSize(*e);
   }
