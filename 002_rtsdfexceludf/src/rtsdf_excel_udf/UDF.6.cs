@@ -713,7 +713,12 @@ namespace rtsdf_excel_udf
                 // Only entry and exit formulas contribute orders. Other formula types are ignored
                 // silently.
                 if (udf is EntryData || udf is ExitData)
-                    Trades.Add(new TradeOrdersLog((TradeData)udf, OrderFilter, Name));
+                {
+                    // Logs of one trade with one filter share the study that the RTD server keeps
+                    // under their text, e.g. an entry's log and its system's log; each is taken once.
+                    var log = (TradeOrdersLog)RtdServer.Subscriptions[new TradeOrdersLog((TradeData)udf, OrderFilter, Name).ToString()].Study;
+                    if (!Trades.Contains(log)) Trades.Add(log);
+                }
             }
 
             public Object Value(string header)
