@@ -2,7 +2,8 @@
 //   mono ExcelHost.exe <add-in assembly> <sheet script>
 // It registers the add-in's [ExcelFunction] methods, RTD servers, ribbons and IExcelAddIn classes,
 // opens one workbook named after the script, runs the script's lines, recalculating after each
-// entry as Excel's automatic mode does, and closes as Excel does.
+// entry as Excel's automatic mode does, and closes as Excel does. A script with an `open` line
+// opens the book there instead: the entries above it are the book as saved, not calculated.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -74,6 +75,7 @@ namespace ExcelHost
         private bool _fullRequested;
         private readonly ConcurrentQueue<ExcelAction> _macros = new ConcurrentQueue<ExcelAction>();
         private bool _inCycle;
+        private bool _opened;
 
         [STAThread]
         static int Main(string[] args)
@@ -102,9 +104,24 @@ namespace ExcelHost
             Guard("mapping user32.dll", () => mono_dllmap_insert(IntPtr.Zero, "user32.dll", "GetWindowRect", library, "GetWindowRect"));
         }
 
+        /// <summary>
+        /// Excel-DNA runs the add-in with its own folder as the application base, so the assemblies
+        /// beside it (e.g. System.Resources.Extensions, which reads its forms' resources) load from there.
+        /// </summary>
+        private static void ResolveBeside(string addInPath)
+        {
+            string folder = Path.GetDirectoryName(addInPath);
+            AppDomain.CurrentDomain.AssemblyResolve += (sender, e) =>
+            {
+                string path = Path.Combine(folder, new AssemblyName(e.Name).Name + ".dll");
+                return File.Exists(path) ? Assembly.LoadFrom(path) : null;
+            };
+        }
+
         private int Run(string addInPath, string scriptPath)
         {
             MapUser32();
+            ResolveBeside(addInPath);
             HostLink.Host = this;
             ExcelDnaUtil.Application = _app;
             ExcelDnaUtil.XllPath = Path.ChangeExtension(addInPath, ".xll");
@@ -116,8 +133,7 @@ namespace ExcelHost
 
             _book = _app.AddWorkbook(Path.GetFileNameWithoutExtension(scriptPath) + ".xlsx");
             _book.Window.Hwnd = 1;
-            Guard("WorkbookOpen", () => _app.RaiseWorkbookOpen(_book));
-            Cycle(false);
+            if (!lines.Any(l => l.Trim().Equals("open", StringComparison.OrdinalIgnoreCase))) Open();
 
             int result = 0;
             for (int i = 0; i < lines.Length; i++)
@@ -211,15 +227,26 @@ namespace ExcelHost
                 case "print":
                     Print();
                     return;
+                case "open":
+                    Open();
+                    return;
             }
 
             var match = EntryLine.Match(line);
-            if (!match.Success) throw new FormatException("not a comment, entry, wait, click or print: " + line);
+            if (!match.Success) throw new FormatException("not a comment, entry, wait, click, print or open: " + line);
             var target = FormulaParser.ParseReference(match.Groups["target"].Value);
             var sheet = target.Sheet == null ? FirstSheet() : SheetOrNew(target.Sheet);
             string content = match.Groups["content"].Value.Trim();
             Enter(sheet, target, content);
-            Cycle(true);
+            if (_opened) Cycle(true);
+        }
+
+        /// <summary>Excel opening the book: WorkbookOpen, then only what asks for a calculation (a saved book's formulas are not calculated).</summary>
+        private void Open()
+        {
+            _opened = true;
+            Guard("WorkbookOpen", () => _app.RaiseWorkbookOpen(_book));
+            Cycle(false);
         }
 
         private Excel.Worksheet FirstSheet() => _book.Sheets.Cast<Excel.Worksheet>().First();
