@@ -67,6 +67,38 @@ namespace rtsdf_excel.Ribbon
             _feedbackDlg.Show();
         }
 
+        public void OnConnectivityMonitorClicked(IRibbonControl control)
+        {
+            MessageBox.Show(ConnectivityText(), "Connectivity", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        /// <summary>
+        /// The state of the market data and order routing connections, from their IsConnected
+        /// studies, or the reason they can't be read.
+        /// </summary>
+        internal static string ConnectivityText()
+        {
+            try
+            {
+                var cxt = UDF.TSysCxt;
+                return "Market data: " + ConnectionState(cxt.MarketDataSource.IsConnected()) + Environment.NewLine +
+                       "Order routing: " + ConnectionState(cxt.OrderRouter.IsConnected());
+            }
+            catch (Exception ex)
+            {
+                return "The connection state cannot be read. " + ex.Message;
+            }
+        }
+
+        static string ConnectionState(rtsdf_simplified_interface.StudyT isConnected)
+        {
+            using (isConnected)
+            {
+                double value = isConnected.Value();
+                return !double.IsNaN(value) && value != 0 ? "connected" : "not connected";
+            }
+        }
+
         public struct RECT
         {
             public int Left;
