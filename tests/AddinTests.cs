@@ -323,6 +323,32 @@ print");
         }
 
         [Fact]
+        public void OrdersFillAgainstLiveMarketData()
+        {
+            // EP trades at 4500.25 every 20 ms of the run (RTSDF_TICKS_PACE_MS): the entry's order fills at the next one.
+            var ticks = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllLines(ticks, Enumerable.Range(0, 500).Select(i => (1767621600000L + i * 1000) + ",EP,4500.25,5"));
+            var cells = ExcelHostRunner.Run(@"
+A1: =TradeSystem(""Live"", B1)
+B1: 0
+A2: =Market(""EP"", 2)
+A3: =Buy(A2, C3, ""Long1"", A1)
+C3: 0
+D1: =OrderStatus(A3, 1)
+D2: =OrderAverageFillPrice(A3, 1)
+D3: =OpenPosition(A3)
+E1:E3: =FilledOrdersLog(A1)
+B1: 1
+wait 0.5
+C3: 1
+wait 1
+print", new System.Collections.Generic.Dictionary<string, string> { { "RTSDF_TICKS_FILE", ticks }, { "RTSDF_TICKS_PACE_MS", "20" } });
+            Assert.Equal(new[] { "Filled", "4500.25", "2", "1 filled orders:" },
+                new[] { cells["Sheet1!D1"], cells["Sheet1!D2"], cells["Sheet1!D3"], cells["Sheet1!E1"] });
+            Assert.EndsWith(" Long1: Filled Buy Market 2 EP", cells["Sheet1!E2"]);
+        }
+
+        [Fact]
         public void MissingOrWrongReferencesShowTheirErrors()
         {
             var cells = ExcelHostRunner.Run(@"

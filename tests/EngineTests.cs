@@ -168,7 +168,7 @@ namespace Tests
             Environment.SetEnvironmentVariable("RTSDF_TICKS_FILE", file);
             Assert.Equal(TradingSystemStatus.Stopped, system.Status());
             system.Startup();
-            Assert.Equal(new object[] { TradingSystemStatus.Started, "Started" }, new object[] { system.Status(), system.StatusMessage() });
+            Assert.Equal(new object[] { TradingSystemStatus.Started, "" }, new object[] { system.Status(), system.StatusMessage() });
 
             // Pos: order at trade 1, filled at 2; order at 2, filled at 3; at 3 position 2 + 1 > 2: skipped from then on
             Assert.Equal(new double[] { 2, 2 }, new[] { R.NumberOfOrders(position).Value(), R.OpenPosition(position).Value() });

@@ -1,6 +1,9 @@
 // Stand-in for the native engine's core (see rtsdf.h): studies, Pulse, instruments, bars, sessions,
 // continuation, and the market data of the trading platform behind the engine (trades replayed from a file).
 #include "engine.h"
+#include <atomic>
+#include <chrono>
+#include <thread>
 #include <algorithm>
 #include <climits>
 #include <cstdlib>
@@ -636,12 +639,38 @@ static std::string Trim(const std::string& s) {
   return b == std::string::npos ? "" : s.substr(b, e - b + 1);
 }
 
+// One trade of the market data, while EngineNow() gives its time: the bars of its instrument, LineTime/LineTimeLag
+// and the session studies are updated, the router fills the working orders (RouterOnTrade), then Pulse.
+static void PlayTrade(const Tick& t) {
+  Played().push_back(t);
+  PlayTime() = t.time;
+  try {
+    for (auto& w : AllBars())
+      if (auto b = w.lock())
+        if (Matches(*b->instrument, t.symbol)) b->OnTrade(t.time, t.price, t.volume);
+    LineTimeStudy()->Push(t.time, Rtsdf2OleTime(t.time));
+    for (auto& w : SessionStudies())
+      if (auto s = w.lock())
+        if (s->v.empty() || s->v.back() != DayStart(t.time)) s->Push(t.time, (double)DayStart(t.time));
+    RouterOnTrade(t.symbol, t.time, t.price, t.volume);
+    Pulse();
+  } catch (...) { PlayTime() = -1; throw; }
+  PlayTime() = -1;
+}
+
+static std::atomic<bool>& FeedStopped() { return Global<std::atomic<bool>>(); }
+static std::thread& FeedThread() { return Global<std::thread>(); }
+// Stops a paced feed and waits for its thread to end (a thread left running would keep the process from ending).
+void StopFeed() {
+  FeedStopped() = true;
+  if (FeedThread().joinable()) FeedThread().join();
+}
+
 // Market data: the CSV file named by RTSDF_TICKS_FILE holds one trade a line, `time,symbol,price,volume`
 // (a header line allowed; time as ParseTime reads it). Its trades are played in time order, each once per
-// process and file (a later call plays only trades not played yet). A trade reaches the bars of the instrument whose
-// symbol or full symbol is the trade's symbol (a spread's bars take the trades given under the spread's symbol). For each trade, while EngineNow() gives its time:
-// the bars of its instrument, LineTime/LineTimeLag and the session studies are updated, the router fills the
-// working orders (RouterOnTrade), then Pulse.
+// process and file (a later call plays only trades not played yet): all at once, or with RTSDF_TICKS_PACE_MS set, one
+// every that many milliseconds until the market data source terminates. A trade reaches the bars of the instrument
+// whose symbol or full symbol is the trade's symbol (a spread's bars take the trades given under the spread's symbol).
 void PlayMarketData() {
   const char* f = getenv("RTSDF_TICKS_FILE");
   if (!f || !*f) return;
@@ -664,22 +693,26 @@ void PlayMarketData() {
     }
   }
   std::stable_sort(ticks.begin(), ticks.end(), [](const Tick& a, const Tick& b) { return a.time < b.time; });
-  for (size_t& i = Global<std::map<std::string, size_t>>()[f]; i < ticks.size();) {  // trades of this file not played yet
+  size_t& next = Global<std::map<std::string, size_t>>()[f];  // the first trade of this file not played yet
+  const char* pace = getenv("RTSDF_TICKS_PACE_MS");
+  if (pace && atoi(pace) > 0) {  // live: a trade every `pace` ms on a thread of the feed's own
+    StopFeed();
+    FeedStopped() = false;
+    FeedThread() = std::thread([ticks, &next, ms = atoi(pace)] {
+      while (next < ticks.size()) {
+        std::this_thread::sleep_for(std::chrono::milliseconds(ms));
+        // the lock is only tried, so that StopFeed can wait for this thread while it holds the lock
+        while (!EngineLock().try_lock())
+          if (FeedStopped()) return; else std::this_thread::sleep_for(std::chrono::milliseconds(1));
+        Lock g(EngineLock(), std::adopt_lock);
+        if (FeedStopped()) return;
+        try { PlayTrade(ticks[next++]); } catch (const std::exception&) {}  // a failing trade is not played
+      }
+    });
+    return;
+  }
+  while (next < ticks.size()) {
     Lock g(EngineLock());
-    const Tick& t = ticks[i++];
-    Played().push_back(t);
-    PlayTime() = t.time;
-    try {
-      for (auto& w : AllBars())
-        if (auto b = w.lock())
-          if (Matches(*b->instrument, t.symbol)) b->OnTrade(t.time, t.price, t.volume);
-      LineTimeStudy()->Push(t.time, Rtsdf2OleTime(t.time));
-      for (auto& w : SessionStudies())
-        if (auto s = w.lock())
-          if (s->v.empty() || s->v.back() != DayStart(t.time)) s->Push(t.time, (double)DayStart(t.time));
-      RouterOnTrade(t.symbol, t.time, t.price, t.volume);
-      Pulse();
-    } catch (...) { PlayTime() = -1; throw; }
-    PlayTime() = -1;
+    PlayTrade(ticks[next++]);
   }
 }

@@ -62,6 +62,7 @@ void SystemsOnPulse();  // trading.cpp: lets started systems act on their signal
 void RouterOnTrade(const std::string& symbol, long long time, double price, double volume);
 // Plays the trades of the file that RTSDF_TICKS_FILE names, in time order, each once (see core.cpp).
 void PlayMarketData();
+void StopFeed();   // when the market data source terminates: a paced feed stops
 std::shared_ptr<StudyImpl> LineTimeStudy();  // the time of the last trade played, as an OLE date
 std::shared_ptr<StudyImpl> LineLagStudy();   // seconds between the wall clock and that trade
 std::vector<QFormulaDefinitionT> ReadQFormulas();  // the definitions of RTSDF_QFORMULAS_FILE

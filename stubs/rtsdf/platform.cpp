@@ -4,6 +4,7 @@
 //
 // Settings (environment variables):
 //   RTSDF_TICKS_FILE      the trades the market data plays (core.cpp, PlayMarketData)
+//   RTSDF_TICKS_PACE_MS   with it, the market data plays a trade every that many milliseconds
 //   RTSDF_QFORMULAS_FILE  the QFormula definitions (core.cpp, ReadQFormulas)
 //   RTSDF_PLATFORM_DIR    the platform's folder (default $HOME/.rtsdf): GetCQGPaths gives its "private" and "log" folders
 #include "engine.h"
@@ -242,6 +243,7 @@ void MarketDataSourceT::Terminate() {
   Lock g(EngineLock());
   if (!p->initialized) return;
   p->initialized = false;
+  StopFeed();
   Log(p->log, LR_Info, "Market data source terminated.");
   Connected(p->connected, false);
 }

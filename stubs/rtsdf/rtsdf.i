@@ -6,15 +6,15 @@
 %include <std_vector.i>
 %naturalvar;
 %{
-#include "rtsdf.h"
-#include <stdexcept>
+#include "engine.h"
 // Keeps the value that a generated property getter returns by reference.
 template <class T> static const T& swig_keep(const T& v) { static thread_local T kept; kept = v; return kept; }
 %}
 
 // A native error reaches C# as an exception through SWIGPendingException.
 %exception {
-  try { $action }
+  // one engine call at a time: a paced market data feed plays its trades on a thread of its own
+  try { std::lock_guard<std::recursive_mutex> lock(EngineLock()); $action }
   catch (const std::out_of_range& e) { SWIG_CSharpSetPendingExceptionArgument(SWIG_CSharpArgumentOutOfRangeException, e.what(), ""); return $null; }
   catch (const std::invalid_argument& e) { SWIG_CSharpSetPendingExceptionArgument(SWIG_CSharpArgumentException, e.what(), ""); return $null; }
   catch (const std::exception& e) { SWIG_CSharpSetPendingException(SWIG_CSharpApplicationException, e.what()); return $null; }

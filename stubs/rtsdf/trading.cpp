@@ -867,6 +867,7 @@ void SystemsOnPulse() {
 
 // ---------------------------------------------------------------------------------------------
 // TradingSystemT
+// The status message tells why a system stopped when it failed, and is empty otherwise (the add-in shows it as the error).
 static void SetStatus(SystemImpl& s, TradingSystemStatus st, const std::string& msg) {
   s.status = st; s.message = msg;
   if (!s.status_study) s.status_study = NewStudy("Status");
@@ -890,7 +891,7 @@ void TradingSystemT::Terminate() {}
 void TradingSystemT::Startup() {
   LOCK;
   if (p->status == SS_Started || p->status == SS_Starting) return;
-  SetStatus(*p, SS_Starting, "Starting");
+  SetStatus(*p, SS_Starting, "");
   try { if (p->director) p->director->Initialize(); else TradingSystemT::Initialize(); }
   catch (const std::exception& e) { SetStatus(*p, SS_Stopped, std::string("Initialize failed: ") + e.what()); Changed(); throw; }
   // signals fire on changes after the start
@@ -899,14 +900,14 @@ void TradingSystemT::Startup() {
     for (auto& x : e->exits) if (x->when) x->when_seen = std::isnan(x->when->AtLag(0)) ? 0 : x->when->AtLag(0);
   }
   for (auto& x : p->exits) if (x->when) x->when_seen = std::isnan(x->when->AtLag(0)) ? 0 : x->when->AtLag(0);
-  SetStatus(*p, SS_Started, "Started");
+  SetStatus(*p, SS_Started, "");
   Changed();
   PlayMarketData();
 }
 void TradingSystemT::Shutdown() {
   LOCK;
   if (p->status == SS_Stopped) return;
-  SetStatus(*p, SS_Stopping, "Stopping");
+  SetStatus(*p, SS_Stopping, "");
   if (p->settings->CancellAllOnStop) CancelAll();
   if (p->settings->LiquidateOnStop) {
     Liquidate();
@@ -918,7 +919,7 @@ void TradingSystemT::Shutdown() {
   }
   try { if (p->director) p->director->Terminate(); else TradingSystemT::Terminate(); }
   catch (const std::exception& e) { SetStatus(*p, SS_Stopped, std::string("Terminate failed: ") + e.what()); Changed(); throw; }
-  SetStatus(*p, SS_Stopped, "Stopped");
+  SetStatus(*p, SS_Stopped, "");
   Changed();
 }
 TradingSystemStatus TradingSystemT::Status() { return p->status; }
