@@ -264,21 +264,21 @@ namespace Tests
             var records = new LogRecorder(logger);
             long before = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalMilliseconds;
             logger.Debug("d{0}", 1);
-            logger.Info("i");
+            logger.Info("i{");   // without arguments a message is not a format
             logger.Warn("w");
             logger.Error("e");
             logger.Critical("c");
             long after = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalMilliseconds;
             var file = Path.Combine(dir, "eng5_" + DateTime.UtcNow.ToString("yyyyMMdd") + ".log");
             Assert.Equal(file, logger.get__FullLogFileName());
-            Assert.Equal(new[] { "Debug d1", "Info i", "Warn w", "Error e", "Critical c" }, records.Records);
+            Assert.Equal(new[] { "Debug d1", "Info i{", "Warn w", "Error e", "Critical c" }, records.Records);
             Assert.All(records.Times, t => Assert.InRange(t, before, after));
             // "yyyy-MM-dd HH:mm:ss.fff TYPE text", at the time the subscriber was given
             var stamp = new DateTime(1970, 1, 1).AddMilliseconds(records.Times[0]).ToString("yyyy-MM-dd HH:mm:ss.fff");
             Assert.Equal(stamp + " DEBUG d1", File.ReadLines(file).First());
-            Assert.Equal(new[] { "INFO i", "WARN w", "ERROR e", "CRITICAL c" }, File.ReadLines(file).Skip(1).Select(l => l.Substring(24)));
+            Assert.Equal(new[] { "INFO i{", "WARN w", "ERROR e", "CRITICAL c" }, File.ReadLines(file).Skip(1).Select(l => l.Substring(24)));
 
-            // 5 lines of 24 + "DEBUG d1" 8 + 1, 24 + 7, 24 + 7, 24 + 8, 24 + 11: 162 bytes, under 200: one more line
+            // 5 lines of 24 + "DEBUG d1" 8 + 1, 24 + 8, 24 + 7, 24 + 8, 24 + 11: 163 bytes, under 200: one more line
             // goes to that file; then it is over 200 and the next line starts file _1
             logger.Info(new string('x', 70));
             logger.Info("next");

@@ -66,34 +66,34 @@ public class LoggerT : IDisposable {
   }
 
     public void Debug(string format, params object[] args) {
-        // Formatting runs only for enabled levels. A disabled level costs one check, and a bad or
-        // null format string throws only when the level is enabled.
+        // Formatting runs only for enabled levels and only with arguments: a message without them is
+        // logged as it is, braces included. A disabled level costs one check.
         if(IsEnabledFor(LogRecordType.Debug)) {
-            this.Format(LogRecordType.Debug, string.Format(format, args));
+            this.Format(LogRecordType.Debug, args.Length == 0 ? format : string.Format(format, args));
         }
     }
 
     public void Info(string format, params object[] args) {
         if(IsEnabledFor(LogRecordType.Info)) {
-            this.Format(LogRecordType.Info, string.Format(format, args));
+            this.Format(LogRecordType.Info, args.Length == 0 ? format : string.Format(format, args));
         }
     }
 
     public void Warn(string format, params object[] args) {
         if(IsEnabledFor(LogRecordType.Warn)) {
-            this.Format(LogRecordType.Warn, string.Format(format, args));
+            this.Format(LogRecordType.Warn, args.Length == 0 ? format : string.Format(format, args));
         }
     }
 
     public void Error(string format, params object[] args) {
         if(IsEnabledFor(LogRecordType.Error)) {
-            this.Format(LogRecordType.Error, string.Format(format, args));
+            this.Format(LogRecordType.Error, args.Length == 0 ? format : string.Format(format, args));
         }
     }
 
     public void Critical(string format, params object[] args) {
         if(IsEnabledFor(LogRecordType.Critical)) {
-            this.Format(LogRecordType.Critical, string.Format(format, args));
+            this.Format(LogRecordType.Critical, args.Length == 0 ? format : string.Format(format, args));
         }
     }
 
