@@ -557,7 +557,7 @@ namespace rtsdf_excel_udf
             }
                    
             /// <summary>
-            /// A system with no native object, or one whose status is Unknown, counts as stopped.
+            /// A system with no native object, or one whose status is Stopped, counts as stopped.
             /// </summary>
             public bool IsStopped => RtsdfSystem == null || RtsdfSystem.Status() == TradingSystemStatus.Stopped;
             public StudyT StatusStudy => RtsdfSystem?.StatusStudy();
