@@ -35,6 +35,8 @@ namespace Tests
             Assert.Equal(1, R.LoLevel(s, 3)[1].Value());
             Assert.Equal(9, s.Lag(1).Value());
             Assert.Equal(5, s[2].Value());
+            // offsets as the add-in describes them: 1 = the first point ... 0 = the last, -1 = the one before
+            Assert.Equal(new double[] { 3, 2, 9 }, new[] { s.ValueByOffset(1), s.ValueByOffset(0), s.ValueByOffset(-1) });
             var t = R.Constant(2);
             Assert.Equal(new double[] { 0, 1, 1 }, new[] { (s > t).Value(), (s > t).ValueByLag(1), (s >= t).Value() });
             Assert.Equal(new double[] { 0, 1 }, new[] { ((s > t) & (s < R.Constant(5))).ValueByLag(1), ((s > t) | (s < t)).ValueByLag(3) });
