@@ -92,6 +92,39 @@ print");
         }
 
         [Fact]
+        public void SystemDefaultsAndLimitsReachItsOrders()
+        {
+            var cells = ExcelHostRunner.Run(@"
+A1: =TradeSystem(""Demo"", B1)
+B1: 0
+A2: =Market(""EP"", 1)
+A3: =Buy(A2, C3, ""Long1"", A1)
+C3: 0
+B5: =DefaultHedgeType(A1, ""H"")
+B6: =DefaultMiFIDAlgoId(A1, ""ALGO9"")
+B7: =IsReversalSystem(A1, TRUE)
+B8: =LeaveOrdersWorkingOnStop(A1, TRUE)
+B9: =MaxPosition(1, A3)
+D1: =NumberOfOrders(A3)
+D2: =NumberOfWorking(A3)
+E1:E3: =AllOrdersLog(A1)
+B1: 1
+wait 1
+C3: 1
+wait 0.3
+C3: 2
+wait 0.3
+B1: 0
+wait 0.5
+print");
+            // the second signal is skipped: working 1 + new 1 exceeds MaxPosition 1; the order stays working on stop
+            Assert.Equal(new[] { "1", "1", "1 orders:" }, new[] { cells["Sheet1!D1"], cells["Sheet1!D2"], cells["Sheet1!E1"] });
+            Assert.Contains(" Hedge=Hedge MiFID=ALGO9 Working", cells["Sheet1!E3"]);
+            Assert.Equal(new[] { "Hedge type is: Hedge", "Reversal", "LeaveOrdersOnStop(Demo)", "MaxPosition(1, Long1)" },
+                new[] { cells["Sheet1!B5"], cells["Sheet1!B7"], cells["Sheet1!B8"], cells["Sheet1!B9"] });
+        }
+
+        [Fact]
         public void OrdersTakeTheirSizesPricesAndCells()
         {
             var cells = ExcelHostRunner.Run(@"

@@ -50,7 +50,7 @@ namespace Tests
             var exported = nm.StandardOutput.ReadToEnd().Split('\n').Select(l => l.Split(' ').Last()).ToHashSet();
             nm.WaitForExit();
             Assert.Equal(586, entries.Count);
-            Assert.Empty(entries.Where(e => !exported.Contains(e)));
+            Assert.Equal(new string[0], entries.Where(e => !exported.Contains(e)).ToArray());
         }
     }
 }
