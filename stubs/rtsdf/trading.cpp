@@ -196,12 +196,17 @@ static void SetValue(StudyImpl& s, double v) {
   if (!Same(last, v)) s.Push(EngineNow(), v);
 }
 
+// The points of the FillTime, FillSize or FillPrice study of an order's or a trade's fills
+static void FillPoints(const std::vector<FillRec>& fills, const std::string& kind, Points& pts) {
+  for (auto& f : fills) pts.push_back({f.time, kind == "FillTime" ? (double)f.time : kind == "FillSize" ? (double)f.size : f.price});
+}
+
 // Order studies of one order
 static double OrderValue(const OrderImpl& o, const std::string& kind, bool& list, Points& pts) {
   list = false;
   if (kind == "FillTime" || kind == "FillSize" || kind == "FillPrice") {
     list = true;
-    for (auto& f : o.fills) pts.push_back({f.time, kind == "FillTime" ? (double)f.time : kind == "FillSize" ? (double)f.size : f.price});
+    FillPoints(o.fills, kind, pts);
     return 0;
   }
   if (kind == "ActiveSize") return o.total;
@@ -282,7 +287,7 @@ static double TradeValue(TradeImpl& t, const std::string& kind, bool& list, Poin
   list = false;
   if (kind == "FillTime" || kind == "FillSize" || kind == "FillPrice") {
     list = true;
-    for (auto& f : t.fills) pts.push_back({f.time, kind == "FillTime" ? (double)f.time : kind == "FillSize" ? (double)f.size : f.price});
+    FillPoints(t.fills, kind, pts);
     return 0;
   }
   if (kind == "TradeTime" || kind == "TradeSize" || kind == "TradeProfit") {
