@@ -71,11 +71,11 @@ namespace ExcelHost
             char c = Peek;
             if (c == '-') { _pos++; return new NegateNode { Operand = Expression() }; }
             if (c == '+') { _pos++; return Expression(); }
-            if (c == '"') return new ValueNode { Value = QuotedString() };
+            if (c == '"') return new ValueNode { Value = Quoted('"', "string") };
             if (char.IsDigit(c) || c == '.') return new ValueNode { Value = Number() };
             if (c == '\'')
             {
-                string sheet = QuotedSheet();
+                string sheet = Quoted('\'', "sheet name");
                 if (Peek != '!') throw Error("'!' expected");
                 _pos++;
                 return Reference(sheet, Name());
@@ -131,30 +131,17 @@ namespace ExcelHost
             };
         }
 
-        private string QuotedString()
+        /// <summary>A text in the given quotes, a doubled quote standing for one: "strings" and 'sheet names'.</summary>
+        private string Quoted(char quote, string what)
         {
             var sb = new StringBuilder();
             _pos++;
             while (true)
             {
-                if (_pos >= _text.Length) throw Error("unterminated string");
+                if (_pos >= _text.Length) throw Error("unterminated " + what);
                 char c = _text[_pos++];
-                if (c != '"') sb.Append(c);
-                else if (Peek == '"') { sb.Append('"'); _pos++; }
-                else return sb.ToString();
-            }
-        }
-
-        private string QuotedSheet()
-        {
-            var sb = new StringBuilder();
-            _pos++;
-            while (true)
-            {
-                if (_pos >= _text.Length) throw Error("unterminated sheet name");
-                char c = _text[_pos++];
-                if (c != '\'') sb.Append(c);
-                else if (Peek == '\'') { sb.Append('\''); _pos++; }
+                if (c != quote) sb.Append(c);
+                else if (Peek == quote) { sb.Append(quote); _pos++; }
                 else return sb.ToString();
             }
         }
