@@ -75,16 +75,18 @@ C13: TRUE
 H1: 0
 wait 0.5
 I1: =TradeSystem(""Now"", 1)
+C3: 3
+wait 0.5
 print");
             Assert.StartsWith("Demo - Started", cells["Sheet1!A1"]);
             Assert.Equal("Two", cells["Sheet1!G1"]);
             Assert.Equal("#ERROR TradeSystem() failed: Attempt to immediately start just created trade system. Please reset 'Started' parameter to 0, make sure all formulas are ready and re-try.", cells["Sheet1!I1"]);
             Assert.Equal("DisableNew(Longs=0, Shorts=1, Demo)", cells["Sheet1!B10"]);
-            Assert.Equal("2", cells["Sheet1!D3"]);   // 0 -> 1 -> 2: two orders
+            Assert.Equal("3", cells["Sheet1!D3"]);   // 0 -> 1 -> 2 -> 3: three orders
             Assert.Equal("0", cells["Sheet1!D4"]);   // shorts disabled
             Assert.Equal("1", cells["Sheet1!D5"]);   // the system's exit
             Assert.Equal("1", cells["Sheet1!D6"]);   // the second skipped by MaxPyramid
-            Assert.Equal("0", cells["Sheet1!E3"]);   // cancelled
+            Assert.Equal("1", cells["Sheet1!E3"]);   // two cancelled; the third, placed after, is not
             Assert.Equal("2", cells["Sheet1!E4"]);
             Assert.Equal("CancelAll(Long1;True)", cells["Sheet1!B12"]);
             Assert.StartsWith("Added at ", cells["Sheet1!B13"]);

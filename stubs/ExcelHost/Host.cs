@@ -1,8 +1,10 @@
-// Stands in for Excel with Excel-DNA loading an add-in (DESIGN.md, "The Excel host stand-in"):
+// Stands in for Excel with Excel-DNA loading an add-in (README.md, "The add-in in the Excel host stand-in"):
 //   mono ExcelHost.exe <add-in assembly> <sheet script>
 // It registers the add-in's [ExcelFunction] methods, RTD servers, ribbons and IExcelAddIn classes,
 // opens one workbook named after the script, runs the script's lines, recalculating after each
-// entry as Excel's automatic mode does, and closes as Excel does. A script with an `open` line
+// entry as Excel's automatic mode does (the entered formula, the formulas that read the entered
+// cells, then their dependents; every formula only when the add-in asks for a full calculation),
+// and closes as Excel does. A script with an `open` line
 // opens the book there instead: the entries above it are the book as saved, not calculated.
 using System;
 using System.Collections.Concurrent;
@@ -76,6 +78,7 @@ namespace ExcelHost
         private readonly ConcurrentQueue<ExcelAction> _macros = new ConcurrentQueue<ExcelAction>();
         private bool _inCycle;
         private bool _opened;
+        private Formula _entered;
 
         [STAThread]
         static int Main(string[] args)
@@ -237,8 +240,12 @@ namespace ExcelHost
             var target = FormulaParser.ParseReference(match.Groups["target"].Value);
             var sheet = target.Sheet == null ? FirstSheet() : SheetOrNew(target.Sheet);
             string content = match.Groups["content"].Value.Trim();
-            Enter(sheet, target, content);
-            if (_opened) Cycle(true);
+            var formula = Enter(sheet, target, content);
+            if (!_opened) return;
+            // Excel calculates the entered formula and the formulas that read the entered cells, then their dependents.
+            _entered = formula;
+            lock (_pendingLock) ForEachCell(target.RowFirst, target.ColumnFirst, target.RowLast, target.ColumnLast, (r, c) => _writtenCells.Add((sheet, r, c)));
+            Cycle();
         }
 
         /// <summary>Excel opening the book: WorkbookOpen, then only what asks for a calculation (a saved book's formulas are not calculated).</summary>
@@ -246,7 +253,7 @@ namespace ExcelHost
         {
             _opened = true;
             Guard("WorkbookOpen", () => _app.RaiseWorkbookOpen(_book));
-            Cycle(false);
+            Cycle();
         }
 
         private Excel.Worksheet FirstSheet() => _book.Sheets.Cast<Excel.Worksheet>().First();
@@ -262,8 +269,8 @@ namespace ExcelHost
             return sheet;
         }
 
-        /// <summary>Puts a formula or a value into the target cell or range, replacing what overlaps it.</summary>
-        private void Enter(Excel.Worksheet sheet, RefNode target, string content)
+        /// <summary>Puts a formula or a value into the target cell or range, replacing what overlaps it; returns the new formula.</summary>
+        private Formula Enter(Excel.Worksheet sheet, RefNode target, string content)
         {
             foreach (var old in _formulas.Where(f => f.Sheet == sheet &&
                 f.RowFirst <= target.RowLast && target.RowFirst <= f.RowLast &&
@@ -291,7 +298,7 @@ namespace ExcelHost
                 {
                     lock (_app.Sync) sheet.Formulas[(r, c)] = array ? "{" + content + "}" : content;
                 });
-                return;
+                return formula;
             }
 
             object value = null;
@@ -303,6 +310,7 @@ namespace ExcelHost
             else if (double.TryParse(content, NumberStyles.Float, CultureInfo.InvariantCulture, out double number)) value = number;
             else value = content;
             ForEachCell(target.RowFirst, target.ColumnFirst, target.RowLast, target.ColumnLast, (r, c) => sheet.SetValue(r, c, value));
+            return null;
         }
 
         private static void CollectRefs(Node node, List<RefNode> refs)
@@ -329,11 +337,11 @@ namespace ExcelHost
             do
             {
                 PumpWindows();
-                Cycle(false);
+                Cycle();
                 Thread.Sleep(20);
             } while (DateTime.UtcNow < end);
             PumpWindows();
-            Cycle(false);
+            Cycle();
         }
 
         private static void PumpWindows()
@@ -355,7 +363,7 @@ namespace ExcelHost
             }
             Guard("click " + id, () => method.Invoke(action.Ribbon, new object[] { new RibbonControl { Id = id } }));
             PumpWindows();
-            Cycle(false);
+            Cycle();
         }
 
         private void Print()
@@ -391,18 +399,18 @@ namespace ExcelHost
         private void RequestFullRecalculation()
         {
             lock (_pendingLock) _fullRequested = true;
-            if (Thread.CurrentThread == _mainThread) Cycle(false);
+            if (Thread.CurrentThread == _mainThread) Cycle();
         }
 
         /// <summary>
-        /// One round of Excel's automatic mode: recalculate (every formula when full, else those
-        /// showing updated RTD topics or reading written cells, and their dependents), then run
+        /// One round of Excel's automatic mode: recalculate (every formula when a full rebuild is
+        /// requested, else the entered formula and those showing updated RTD topics or reading
+        /// entered or written cells, and their dependents), then run
         /// queued macros, then raise AfterCalculate; repeat while a full rebuild is requested or
         /// macros wrote cells.
         /// </summary>
-        private void Cycle(bool full)
+        private void Cycle()
         {
-            if (full) lock (_pendingLock) _fullRequested = true;
             if (_inCycle) return;
             _inCycle = true;
             try
@@ -444,9 +452,11 @@ namespace ExcelHost
                 _updatedTopics.Clear();
                 _writtenCells.Clear();
             }
+            var entered = _entered;
+            _entered = null;
             if (full) return _formulas.ToList();
             if (topics.Count == 0 && cells.Count == 0) return null;
-            return _formulas.Where(f => f.Topics.Any(t => topics.Contains(t.Topic)) ||
+            return _formulas.Where(f => f == entered || f.Topics.Any(t => topics.Contains(t.Topic)) ||
                 cells.Any(c => Reads(f, c.Sheet, c.Row, c.Column))).ToList();
         }
 
