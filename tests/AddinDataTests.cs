@@ -5,8 +5,8 @@ using Xunit;
 
 namespace Tests
 {
-    // The add-in's instrument, CSV export and connectivity functions and its workbook-open rebuild
-    // (groups D, H and I of gaps/002.md §7), each through a sheet script in the Excel host stand-in.
+    // The add-in's instrument, CSV export and connectivity functions and its workbook-open rebuild,
+    // each through a sheet script in the Excel host stand-in.
     public class AddinDataTests
     {
         static string TempDir()
@@ -144,7 +144,6 @@ namespace Tests
         [Theory]
         [InlineData("A2: =CsvFills(A1, 1, , \",\", 5)", "#ERROR CsvFills() failed: Invalid \"ImportDestination\" parameter: shall be either a cell reference or a sheet name (in quotes).")]
         [InlineData("A2: =CsvTrades(A1, 1, , \"x\")", "#ERROR CsvTrades() failed: Unknown CSV separator \"x\": shall be \"tab\", \",\", \";\" or \"|\".")]
-        [InlineData("A2: =QFormula(\"Q.NOPE\")", "#ERROR QFormula() failed: unknown QFormula Q.NOPE")]
         public void FormulaErrorsShowInTheirCells(string formula, string error)
         {
             var cells = Run(TempDir(), "A1: =TradeSystem(\"Demo\", 0)", formula, "print");

@@ -5,8 +5,8 @@ using Xunit;
 
 namespace Tests
 {
-    // The add-in's worksheet functions of groups A, B, C, E, F and G (gaps/002.md §7) from sheet scripts in the
-    // Excel host stand-in, through the add-in's own code and the engine stand-in. Cells hold the values of the
+    // The add-in's trade system, order, execution instruction, order study, fill, position and profit study and log
+    // functions from sheet scripts in the Excel host stand-in, through the add-in's own code and the engine stand-in. Cells hold the values of the
     // script's last `print`. The engine stand-in's instruments have a tick of 0.01 worth 10.
     public class AddinTests
     {
@@ -430,18 +430,16 @@ print");
         }
 
         [Fact]
-        public void EmptyNamesShowTheirErrors()
+        public void AnEmptySystemNameIsRefusedAnEmptyRuleNameIsNot()
         {
             var cells = ExcelHostRunner.Run(@"
 A1: =TradeSystem("""", 0)
 A2: =TradeSystem(""Demo"", 0)
 A3: =Market(""EP"", 1)
 A4: =Buy(A3, C4, """", A2)
-A5: =Exit(A2, A3, C4, """")
 print");
             Assert.Equal("#ERROR TradeSystem() failed: Please specify trade system name.", cells["Sheet1!A1"]);
-            Assert.Equal("#ERROR Buy() failed: Please specify entry name.", cells["Sheet1!A4"]);
-            Assert.Equal("#ERROR Exit() failed: Please specify exit name.", cells["Sheet1!A5"]);
+            Assert.Equal("Buy Market 1 EP when $C$4", cells["Sheet1!A4"]);
         }
     }
 }

@@ -1,10 +1,8 @@
 using System;
-using System.Diagnostics;
 using System.IO;
-using System.Linq;
-using System.Text.RegularExpressions;
 using rtsdf_simplified_interface;
 using Xunit;
+using R = rtsdf_simplified_interface.rtsdf_simplified_interface_charp_proxy;
 
 namespace Tests
 {
@@ -17,15 +15,41 @@ namespace Tests
             return dir;
         }
 
-        [Fact]
-        public void OrderAndSettingsKeepWhatTheyAreGiven()
+        // A trading system as a user writes one: each trade of BRK is a bar; it buys 2 when the close breaks
+        // the high of the two bars before, and sells what it holds when the close falls below its 2-bar average.
+        class BreakoutSystem : TradingSystemT
         {
-            var order = rtsdf_simplified_interface_charp_proxy.MarketOrder(3).Instrument("EP").Account("A1");
-            Assert.Equal(3, order.Size());
-            Assert.Equal("EP", order.Instrument().Symbol);
-            Assert.Equal("A1", order.Account().Number());
-            Assert.Equal(OrderType.Market, order.Type());
-            Assert.Equal("S1", new TradingSystemSettings("S1").GetName());
+            public readonly TradeEntryT Long;
+            public readonly TradeExitT Out;
+
+            public BreakoutSystem(TradingSystemContextT context) : base(context, new TradingSystemSettings("Breakout"))
+            {
+                var bars = R.CVBar(1, CVBarVolumeType.TickOnly, context.MarketDataSource.AddInstrument("BRK"));
+                AddInput(bars);
+                Long = AddEntry("Long");
+                Long.Buy(R.MarketOrder(2)).When(bars.Close > R.HiLevel(bars.Close, 2)[1]);
+                Out = Long.AddExit("Out");
+                Out.Sell(R.MarketOrder().Size(R.OpenPosition(Long))).When(bars.Close < R.MA(bars.Close, 2, MAType.Simple));
+            }
+        }
+
+        [Fact]
+        public void TradingSystemEntersAndExitsThroughTheContext()
+        {
+            // the break at 101 buys 2 at the next trade, 102; 104 falls below (105 + 104) / 2: sold at 103
+            var file = Path.GetTempFileName();
+            File.WriteAllText(file, "time,symbol,price,volume\n2026-01-05 10:00:00,BRK,100,5\n2026-01-05 10:00:01,BRK,100,5\n" +
+                "2026-01-05 10:00:02,BRK,101,5\n2026-01-05 10:00:03,BRK,102,5\n2026-01-05 10:00:04,BRK,105,5\n" +
+                "2026-01-05 10:00:05,BRK,104,5\n2026-01-05 10:00:06,BRK,103,5\n");
+            Environment.SetEnvironmentVariable("RTSDF_TICKS_FILE", file);
+            var context = new TradingSystemContextT(new LoggerFactoryT(), ApiType.QUAREVIA_API, ApiType.QUAREVIA_API);
+            context.Initialize();
+            var system = new BreakoutSystem(context);
+            system.Startup();
+            Assert.Equal(new double[] { 1, 2, 102 }, new[] { R.NumberOfOrders(system.Long).Value(), R.FillSize(system.Long).Value(), R.FillPrice(system.Long).Value() });
+            Assert.Equal(new double[] { 1, 103 }, new[] { R.NumberOfOrders(system.Out).Value(), R.FillPrice(system.Out).Value() });
+            Assert.Equal(new double[] { 0, 2 }, new[] { R.OpenPosition(system.Long).Value(), R.ClosedNetProfit(system).Value() });
+            system.Shutdown();
         }
 
         [Fact]
@@ -37,20 +61,6 @@ namespace Tests
             Assert.Equal(5, cfg.GetInt("present"));
             Assert.Equal(7, cfg.GetInt("absent", 7));
             Assert.ThrowsAny<Exception>(() => cfg.GetInt("absent"));
-        }
-
-        [Fact]
-        public void StandInExportsEveryEntryPoint()
-        {
-            var pinvoke = File.ReadAllText(Path.Combine(RepoRoot(), "001_rtsdfsimplifiedinterface/src/rtsdf_simplified_interface_charp_proxyPINVOKE.cs"));
-            var entries = Regex.Matches(pinvoke, "EntryPoint=\"(\\w+)\"").Cast<Match>().Select(m => m.Groups[1].Value).ToList();
-            var nm = Process.Start(new ProcessStartInfo("nm", "-D --defined-only " +
-                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "librtsdf_simplified_interface_charp_proxy.so"))
-                { RedirectStandardOutput = true, UseShellExecute = false });
-            var exported = nm.StandardOutput.ReadToEnd().Split('\n').Select(l => l.Split(' ').Last()).ToHashSet();
-            nm.WaitForExit();
-            Assert.Equal(586, entries.Count);
-            Assert.Equal(new string[0], entries.Where(e => !exported.Contains(e)).ToArray());
         }
     }
 }

@@ -31,8 +31,6 @@ namespace rtsdf_excel_udf
             /// </summary>
             protected TradeData (TradeSide side, OrderData order, ExcelReference when, string name, string kind)
             {
-                if (String.IsNullOrEmpty(name))
-                    throw new ApplicationException("Please specify " + kind + " name.");
                 Side = side;
                 Order = new OrderData(order, side);
                 When = when;
