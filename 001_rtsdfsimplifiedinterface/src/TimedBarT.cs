@@ -34,26 +34,6 @@ public class TimedBarT : BarT {
     }
   }
 
-  /// <summary>
-  /// duration_in_minutes is a count of minutes. Only the native pointers of instrument,
-  /// continuation and session are passed.
-  /// </summary>
-  public TimedBarT(int duration_in_minutes, InstrumentT instrument, ContinuationT continuation, SessionT session) : this(rtsdf_simplified_interface_charp_proxyPINVOKE.new_TimedBarT__SWIG_0(duration_in_minutes, InstrumentT.getCPtr(instrument), ContinuationT.getCPtr(continuation), SessionT.getCPtr(session)), true) {
-    if (rtsdf_simplified_interface_charp_proxyPINVOKE.SWIGPendingException.Pending) throw rtsdf_simplified_interface_charp_proxyPINVOKE.SWIGPendingException.Retrieve();
-  }
-
-  /// <summary>
-  /// duration is a TimeBarDuration code, sent as its numeric value.
-  /// </summary>
-  public TimedBarT(TimeBarDuration duration, InstrumentT instrument, ContinuationT continuation, SessionT session) : this(rtsdf_simplified_interface_charp_proxyPINVOKE.new_TimedBarT__SWIG_1((int)duration, InstrumentT.getCPtr(instrument), ContinuationT.getCPtr(continuation), SessionT.getCPtr(session)), true) {
-    if (rtsdf_simplified_interface_charp_proxyPINVOKE.SWIGPendingException.Pending) throw rtsdf_simplified_interface_charp_proxyPINVOKE.SWIGPendingException.Retrieve();
-  }
-
-  public int get__Duration() { int ret = rtsdf_simplified_interface_charp_proxyPINVOKE.TimedBarT_get__Duration(swigCPtr); if (rtsdf_simplified_interface_charp_proxyPINVOKE.SWIGPendingException.Pending) throw rtsdf_simplified_interface_charp_proxyPINVOKE.SWIGPendingException.Retrieve(); return ret; } 
-
-  public int Duration { get { int ret = rtsdf_simplified_interface_charp_proxyPINVOKE.TimedBarT_Duration_get(swigCPtr); if (rtsdf_simplified_interface_charp_proxyPINVOKE.SWIGPendingException.Pending) throw rtsdf_simplified_interface_charp_proxyPINVOKE.SWIGPendingException.Retrieve(); return ret; } 
-}
-
 }
 
 }

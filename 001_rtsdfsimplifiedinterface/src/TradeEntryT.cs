@@ -46,12 +46,6 @@ public class TradeEntryT : TradeT {
     return ret;
   }
 
-  public uint NumberOfExits() {
-    uint ret = rtsdf_simplified_interface_charp_proxyPINVOKE.TradeEntryT_NumberOfExits(swigCPtr);
-    if (rtsdf_simplified_interface_charp_proxyPINVOKE.SWIGPendingException.Pending) throw rtsdf_simplified_interface_charp_proxyPINVOKE.SWIGPendingException.Retrieve();
-    return ret;
-  }
-
   public TradeEntryT Buy(OrderT order) {
     TradeEntryT ret = new TradeEntryT(rtsdf_simplified_interface_charp_proxyPINVOKE.TradeEntryT_Buy(swigCPtr, OrderT.getCPtr(order)), false);
     if (rtsdf_simplified_interface_charp_proxyPINVOKE.SWIGPendingException.Pending) throw rtsdf_simplified_interface_charp_proxyPINVOKE.SWIGPendingException.Retrieve();
@@ -60,12 +54,6 @@ public class TradeEntryT : TradeT {
 
   public TradeEntryT Sell(OrderT order) {
     TradeEntryT ret = new TradeEntryT(rtsdf_simplified_interface_charp_proxyPINVOKE.TradeEntryT_Sell(swigCPtr, OrderT.getCPtr(order)), false);
-    if (rtsdf_simplified_interface_charp_proxyPINVOKE.SWIGPendingException.Pending) throw rtsdf_simplified_interface_charp_proxyPINVOKE.SWIGPendingException.Retrieve();
-    return ret;
-  }
-
-  public TradeEntryT PrototypeOrder(OrderT order) {
-    TradeEntryT ret = new TradeEntryT(rtsdf_simplified_interface_charp_proxyPINVOKE.TradeEntryT_PrototypeOrder(swigCPtr, OrderT.getCPtr(order)), false);
     if (rtsdf_simplified_interface_charp_proxyPINVOKE.SWIGPendingException.Pending) throw rtsdf_simplified_interface_charp_proxyPINVOKE.SWIGPendingException.Retrieve();
     return ret;
   }

@@ -34,15 +34,6 @@ public class TradeExitT : TradeT {
     }
   }
 
-  /// <summary>
-  /// The entry this exit belongs to.
-  /// </summary>
-  public TradeEntryT get__Entry() {
-    TradeEntryT ret = new TradeEntryT(rtsdf_simplified_interface_charp_proxyPINVOKE.TradeExitT_get__Entry(swigCPtr), true);
-    if (rtsdf_simplified_interface_charp_proxyPINVOKE.SWIGPendingException.Pending) throw rtsdf_simplified_interface_charp_proxyPINVOKE.SWIGPendingException.Retrieve();
-    return ret;
-  }
-
   public TradeExitT Buy(OrderT order) {
     TradeExitT ret = new TradeExitT(rtsdf_simplified_interface_charp_proxyPINVOKE.TradeExitT_Buy(swigCPtr, OrderT.getCPtr(order)), false);
     if (rtsdf_simplified_interface_charp_proxyPINVOKE.SWIGPendingException.Pending) throw rtsdf_simplified_interface_charp_proxyPINVOKE.SWIGPendingException.Retrieve();

@@ -43,14 +43,6 @@ public class TradingSystemT : global::System.IDisposable {
     SwigDirectorConnect();
   }
 
-  /// <summary>
-  /// The settings are left to their native defaults.
-  /// </summary>
-  public TradingSystemT(TradingSystemContextT context) : this(rtsdf_simplified_interface_charp_proxyPINVOKE.new_TradingSystemT__SWIG_1(TradingSystemContextT.getCPtr(context)), true) {
-    if (rtsdf_simplified_interface_charp_proxyPINVOKE.SWIGPendingException.Pending) throw rtsdf_simplified_interface_charp_proxyPINVOKE.SWIGPendingException.Retrieve();
-    SwigDirectorConnect();
-  }
-
   public virtual void Initialize() {
     // An override's base.Initialize() lands here and takes the explicit entry, which runs the
     // native base body instead of dispatching back into the override.
@@ -105,17 +97,6 @@ public class TradingSystemT : global::System.IDisposable {
     if (rtsdf_simplified_interface_charp_proxyPINVOKE.SWIGPendingException.Pending) throw rtsdf_simplified_interface_charp_proxyPINVOKE.SWIGPendingException.Retrieve();
   }
 
-  public void Liquidate() {
-    rtsdf_simplified_interface_charp_proxyPINVOKE.TradingSystemT_Liquidate(swigCPtr);
-    if (rtsdf_simplified_interface_charp_proxyPINVOKE.SWIGPendingException.Pending) throw rtsdf_simplified_interface_charp_proxyPINVOKE.SWIGPendingException.Retrieve();
-  }
-
-  public bool get__IsStarted() {
-    bool ret = rtsdf_simplified_interface_charp_proxyPINVOKE.TradingSystemT_get__IsStarted(swigCPtr);
-    if (rtsdf_simplified_interface_charp_proxyPINVOKE.SWIGPendingException.Pending) throw rtsdf_simplified_interface_charp_proxyPINVOKE.SWIGPendingException.Retrieve();
-    return ret;
-  }
-
   /// <summary>
   /// Only the bar's native pointer is passed; the bar must outlive the system.
   /// </summary>
@@ -157,25 +138,8 @@ public class TradingSystemT : global::System.IDisposable {
     return ret;
   }
 
-  public uint NumberOfEntries() {
-    uint ret = rtsdf_simplified_interface_charp_proxyPINVOKE.TradingSystemT_NumberOfEntries(swigCPtr);
-    if (rtsdf_simplified_interface_charp_proxyPINVOKE.SWIGPendingException.Pending) throw rtsdf_simplified_interface_charp_proxyPINVOKE.SWIGPendingException.Retrieve();
-    return ret;
-  }
-
-  public uint NumberOfExits() {
-    uint ret = rtsdf_simplified_interface_charp_proxyPINVOKE.TradingSystemT_NumberOfExits(swigCPtr);
-    if (rtsdf_simplified_interface_charp_proxyPINVOKE.SWIGPendingException.Pending) throw rtsdf_simplified_interface_charp_proxyPINVOKE.SWIGPendingException.Retrieve();
-    return ret;
-  }
-
   public void DisableNewEntries(StudyT longs, StudyT shorts, string name) {
     rtsdf_simplified_interface_charp_proxyPINVOKE.TradingSystemT_DisableNewEntries__SWIG_0(swigCPtr, StudyT.getCPtr(longs), StudyT.getCPtr(shorts), name);
-    if (rtsdf_simplified_interface_charp_proxyPINVOKE.SWIGPendingException.Pending) throw rtsdf_simplified_interface_charp_proxyPINVOKE.SWIGPendingException.Retrieve();
-  }
-
-  public void DisableNewEntries(StudyT longs, StudyT shorts) {
-    rtsdf_simplified_interface_charp_proxyPINVOKE.TradingSystemT_DisableNewEntries__SWIG_1(swigCPtr, StudyT.getCPtr(longs), StudyT.getCPtr(shorts));
     if (rtsdf_simplified_interface_charp_proxyPINVOKE.SWIGPendingException.Pending) throw rtsdf_simplified_interface_charp_proxyPINVOKE.SWIGPendingException.Retrieve();
   }
 
