@@ -3,7 +3,6 @@
 // the add-in's CSV import (UDF.5.cs) calls them. Refresh reads a delimited text file named by a
 // "TEXT;path" connection into the sheet's cells.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -27,21 +26,17 @@ namespace Microsoft.Office.Interop.Excel
         xlTextQualifierDoubleQuote = 1,
     }
 
-    public class QueryTables : IEnumerable
+    public class QueryTables : Items<QueryTable>
     {
         private readonly Worksheet _sheet;
-        private readonly List<QueryTable> _tables = new List<QueryTable>();
 
-        internal QueryTables(Worksheet sheet) { _sheet = sheet; }
-
-        public int Count => _tables.Count;
-        public IEnumerator GetEnumerator() => _tables.ToList().GetEnumerator();
+        internal QueryTables(Worksheet sheet) : base(new List<QueryTable>()) { _sheet = sheet; }
 
         public QueryTable Add(object Connection, Range Destination, object Sql = null)
         {
             if (Destination.Worksheet != _sheet) throw new ArgumentException("The destination is not on this sheet.");
             var table = new QueryTable((string)Connection, Destination);
-            _tables.Add(table);
+            List.Add(table);
             return table;
         }
     }

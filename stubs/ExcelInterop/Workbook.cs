@@ -85,12 +85,18 @@ namespace Microsoft.Office.Interop.Excel
         }
     }
 
-    public class Workbooks : IEnumerable
+    /// <summary>What the model's collections (Workbooks, Sheets, QueryTables) share: Count, and enumeration of a snapshot.</summary>
+    public abstract class Items<T> : IEnumerable
     {
-        private readonly List<Workbook> _books;
-        internal Workbooks(List<Workbook> books) { _books = books; }
-        public int Count => _books.Count;
-        public IEnumerator GetEnumerator() => _books.ToList().GetEnumerator();
+        internal readonly List<T> List;
+        internal Items(List<T> list) { List = list; }
+        public int Count => List.Count;
+        public IEnumerator GetEnumerator() => List.ToList().GetEnumerator();
+    }
+
+    public class Workbooks : Items<Workbook>
+    {
+        internal Workbooks(List<Workbook> books) : base(books) { }
     }
 
     public class Workbook
@@ -127,15 +133,11 @@ namespace Microsoft.Office.Interop.Excel
         }
     }
 
-    public class Sheets : IEnumerable
+    public class Sheets : Items<Worksheet>
     {
         private readonly Workbook _book;
-        private readonly List<Worksheet> _sheets = new List<Worksheet>();
 
-        internal Sheets(Workbook book) { _book = book; }
-
-        public int Count => _sheets.Count;
-        public IEnumerator GetEnumerator() => _sheets.ToList().GetEnumerator();
+        internal Sheets(Workbook book) : base(new List<Worksheet>()) { _book = book; }
 
         /// <summary>Adds a sheet named Sheet1, Sheet2 … before or after the given one (by default before the active one).</summary>
         public Worksheet Add(object Before = null, object After = null, object Count = null, object Type = null)
@@ -143,18 +145,18 @@ namespace Microsoft.Office.Interop.Excel
             int n = 1;
             while (Find("Sheet" + n) != null) n++;
             var sheet = new Worksheet(_book, "Sheet" + n);
-            int index = _sheets.IndexOf((After ?? Before ?? _book.ActiveSheet) as Worksheet);
-            if (index < 0) _sheets.Add(sheet);
-            else _sheets.Insert(After != null ? index + 1 : index, sheet);
+            int index = List.IndexOf((After ?? Before ?? _book.ActiveSheet) as Worksheet);
+            if (index < 0) List.Add(sheet);
+            else List.Insert(After != null ? index + 1 : index, sheet);
             _book.ActiveSheet = sheet;
             return sheet;
         }
 
         /// <summary>The sheet of that name (Excel compares sheet names without case), or null.</summary>
         internal Worksheet Find(string name) =>
-            _sheets.FirstOrDefault(s => string.Equals(s.Name, name, StringComparison.OrdinalIgnoreCase));
+            List.FirstOrDefault(s => string.Equals(s.Name, name, StringComparison.OrdinalIgnoreCase));
 
-        internal Worksheet Find(int id) => _sheets.FirstOrDefault(s => s.Id == id);
+        internal Worksheet Find(int id) => List.FirstOrDefault(s => s.Id == id);
     }
 
     public class Worksheet

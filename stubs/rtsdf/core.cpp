@@ -274,7 +274,6 @@ StudyT& StudySubscriptionT::Study() { return const_cast<StudyT&>(SStudy); }
 void StudySubscriptionT::OnNewValue() {}
 void StudySubscriptionT::OnChangeValue(int) {}
 
-static bool Same(double a, double b) { return a == b || (std::isnan(a) && std::isnan(b)); }
 
 // Tells the study's subscribers what changed since they were last told: a new last point, or fewer points (a list
 // study's list got shorter, e.g. working orders) (OnNewValue), changed values of the last 256 points seen (OnChangeValue(lag)).
@@ -634,8 +633,8 @@ static long long ParseTime(const std::string& s) {
   return (long long)timegm(&c) * 1000 + std::llround(sec * 1000);
 }
 
-static std::string Trim(const std::string& s) {
-  size_t b = s.find_first_not_of(" \t\r\""), e = s.find_last_not_of(" \t\r\"");
+std::string Trim(const std::string& s) {
+  size_t b = s.find_first_not_of(" \t\r\n\""), e = s.find_last_not_of(" \t\r\n\"");
   return b == std::string::npos ? "" : s.substr(b, e - b + 1);
 }
 

@@ -16,6 +16,10 @@ long long& PlayTime();        // time of the trade being played, -1 when none (s
 std::string NativePath(std::string path);
 // Engine-wide lock: C# may call in from several threads.
 std::recursive_mutex& EngineLock();
+// The text without surrounding blanks, line breaks and quotes.
+std::string Trim(const std::string& s);
+// Equal values, or both missing (NaN).
+inline bool Same(double a, double b) { return a == b || (std::isnan(a) && std::isnan(b)); }
 // Throws std::invalid_argument when a required object is null.
 template <class T> T& Req(T* p, const char* what) { if (!p) throw std::invalid_argument(std::string(what) + " is null"); return *p; }
 

@@ -225,7 +225,13 @@ std::string QFormulaDefinitionT::get__ExecutionPattern() { return pattern; }
 
 // ---------------------------------------------------------------- market data source and order router state
 
-static void Connected(StudyT& s, bool on) { s.p->Push(EngineNow(), on ? 1 : 0); Pulse(); }
+// Initialize and Terminate of the market data source and the order router: the state, a log line, IsConnected.
+template <class State> static void Switch(State& s, bool on, const std::string& message) {
+  s.initialized = on;
+  Log(s.log, LR_Info, message);
+  s.connected.p->Push(EngineNow(), on ? 1 : 0);
+  Pulse();
+}
 
 MarketDataSourceT::MarketDataSourceT() : p(std::make_shared<FeedState>()) {}
 MarketDataSourceT::~MarketDataSourceT() {}
@@ -235,17 +241,13 @@ bool MarketDataSourceT::IsInitialized() { return p->initialized; }
 void MarketDataSourceT::Initialize(LoggerT* logger) {
   Lock g(EngineLock());
   p->log = logger ? logger->p : nullptr;
-  p->initialized = true;
-  Log(p->log, LR_Info, "Market data source initialized (trades from \"" + Env("RTSDF_TICKS_FILE") + "\").");
-  Connected(p->connected, true);
+  Switch(*p, true, "Market data source initialized (trades from \"" + Env("RTSDF_TICKS_FILE") + "\").");
 }
 void MarketDataSourceT::Terminate() {
   Lock g(EngineLock());
   if (!p->initialized) return;
-  p->initialized = false;
   StopFeed();
-  Log(p->log, LR_Info, "Market data source terminated.");
-  Connected(p->connected, false);
+  Switch(*p, false, "Market data source terminated.");
 }
 StudyT MarketDataSourceT::IsConnected() { return p->connected; }
 StudyT MarketDataSourceT::LineTime() { return p->line_time; }
@@ -262,16 +264,12 @@ bool OrderRouterT::IsInitialized() { return p->initialized; }
 void OrderRouterT::Initialize(LoggerT* logger) {
   Lock g(EngineLock());
   p->log = logger ? logger->p : nullptr;
-  p->initialized = true;
-  Log(p->log, LR_Info, "Order router initialized (orders filled against the trades played).");
-  Connected(p->connected, true);
+  Switch(*p, true, "Order router initialized (orders filled against the trades played).");
 }
 void OrderRouterT::Terminate() {
   Lock g(EngineLock());
   if (!p->initialized) return;
-  p->initialized = false;
-  Log(p->log, LR_Info, "Order router terminated.");
-  Connected(p->connected, false);
+  Switch(*p, false, "Order router terminated.");
 }
 StudyT OrderRouterT::IsConnected() { return p->connected; }
 StringMap OrderRouterT::EnvironmentInfo() {

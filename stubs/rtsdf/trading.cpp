@@ -16,11 +16,6 @@ typedef std::shared_ptr<SystemImpl> SystemP;
 typedef std::shared_ptr<StudyImpl> StudyP;
 
 static std::string Upper(std::string s) { for (auto& c : s) c = (char)toupper((unsigned char)c); return s; }
-static std::string Trim(const std::string& s) {
-  size_t b = s.find_first_not_of(" \t\r\n"), e = s.find_last_not_of(" \t\r\n");
-  return b == std::string::npos ? "" : s.substr(b, e - b + 1);
-}
-static bool Same(double a, double b) { return a == b || (std::isnan(a) && std::isnan(b)); }
 static double Last(const StudyP& s, double dflt = NAN) { return s ? s->AtLag(0) : dflt; }
 static bool Working(const OrderImpl& o) { return o.status == OS_Working; }
 static int SideSign(TradeSide s) { return s == TS_Short ? -1 : 1; }
