@@ -39,7 +39,8 @@ namespace Tests
                 "A12: =ExecPattern_JsonString(A4, \"{\"\"s\"\":1}\")",
                 "A13: =DefaultSpreadExecPattern(A1, ExecPattern_JsonString(A4))",
                 "A14: =Instrument(\"F.US.ENQU18\")",
-                "C1:F3: =QFormulaList()",
+                "A15: =QFormula(\"Q1\")",
+                "C1:F5: =QFormulaList()",
                 "print"), new Dictionary<string, string> { ["RTSDF_PLATFORM_DIR"] = dir, ["RTSDF_QFORMULAS_FILE"] = qformulas });
 
             Assert.Equal("EP", cells["Sheet1!A2"]);
@@ -56,7 +57,7 @@ namespace Tests
             Assert.Equal("SPREAD(EP-ENQ,L1,,1:1.2345,BA:BA,0,MATH).ExecPattern", cells["Sheet1!A12"]);
             Assert.Equal("{\"s\":1}", cells["Sheet1!A13"]);
             Assert.Equal("F.US.ENQU18", cells["Sheet1!A14"]);
-            Assert.Equal(new[] { "QFormulaName", "Q.EPNQ", "Q.XBT" }, new[] { "C1", "C2", "C3" }.Select(c => cells["Sheet1!" + c]));
+            Assert.Equal(new[] { "QFormulaName", "Q.EPNQ", "Q.XBT", "#N/A" }, new[] { "C1", "C2", "C3", "C4" }.Select(c => cells["Sheet1!" + c]));
             Assert.Equal(new[] { "AGGR(BTC&CUS,L1,,1:1,0)", "2", "{\"p\":2}" }, new[] { "D3", "E3", "F3" }.Select(c => cells["Sheet1!" + c]));
         }
 

@@ -250,6 +250,37 @@ print");
         }
 
         [Fact]
+        public void OrderStudiesAtAnOffsetShowTheirOwnOrder()
+        {
+            // EP trades at 101 every 20 ms, at 100 (2 lots, then 1) after 2 seconds: the limit order 1 fills there,
+            // order 2 (no limit price) has failed before.
+            var ticks = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllLines(ticks, Enumerable.Range(0, 200).Select(i => (1767621600000L + i * 1000) + ",EP," + (i == 100 || i == 101 ? "100," + (2 - i % 2) : "101,5")));
+            var cells = ExcelHostRunner.Run(@"
+A1: =TradeSystem(""Demo"", B1)
+B1: 0
+A2: =Limit(""EP"", 3, C2)
+C2: 100
+A3: =Buy(A2, C3, ""Long1"", A1)
+C3: 0
+D1: =OrderStatus(A3, 0)
+D2: =OrderStatus(A3, -1)
+D3: =OrderFilledSize(A3, 0)
+D4: =OrderFilledSize(A3, -1)
+D5: =OrderAverageFillPrice(A3, -1)
+B1: 1
+wait 0.3
+C3: 1
+wait 0.2
+C2:
+C3: 2
+wait 2.5
+print", new System.Collections.Generic.Dictionary<string, string> { { "RTSDF_TICKS_FILE", ticks }, { "RTSDF_TICKS_PACE_MS", "20" } });
+            Assert.Equal(new[] { "Failed", "Filled", "0", "3", "100" },
+                new[] { cells["Sheet1!D1"], cells["Sheet1!D2"], cells["Sheet1!D3"], cells["Sheet1!D4"], cells["Sheet1!D5"] });
+        }
+
+        [Fact]
         public void FillPositionAndProfitStudiesFollowTheFills()
         {
             var cells = ExcelHostRunner.Run(@"
@@ -259,7 +290,7 @@ B2: =DefaultSymbol(A1, ""EP"")
 A2: =Market(""EP"", 2)
 A3: =Buy(A2, C3, ""Long1"", A1)
 C3: 0
-A4: =Market(""EP"", 1)
+A4: =Market(, 1)
 A5: =Exit(A3, A4, C5, ""Out1"")
 C5: 0
 E1: =AddFill(A3, 1, 100.5, F1)
@@ -300,7 +331,8 @@ F3: TRUE
 wait 0.5
 print");
             Assert.Equal("Working", cells["Sheet1!D1"]);
-            // Fills 1 @ 100.5 and 1 @ 101.5, then the exit's 1 @ 103 closes the first (FIFO): 2.5 = 250 ticks = 2500.
+            // Fills 1 @ 100.5 and 1 @ 101.5, then the exit's 1 @ 103 closes the first (FIFO): 2.5 = 250 ticks = 2500
+            // (the exit's order trades the system's default symbol).
             Assert.Equal(new[] { "1", "101.5", "2500", "250", "2.5", "2500", "1", "101.5", "1", "101.5", "1", "250", "1", "1", "101.5" },
                 new[] { cells["Sheet1!D2"], cells["Sheet1!D3"], cells["Sheet1!D4"], cells["Sheet1!D5"], cells["Sheet1!D6"], cells["Sheet1!D7"], cells["Sheet1!D8"],
                         cells["Sheet1!D9"], cells["Sheet1!D10"], cells["Sheet1!D11"], cells["Sheet1!D12"], cells["Sheet1!D13"], cells["Sheet1!D14"], cells["Sheet1!D15"], cells["Sheet1!D16"] });

@@ -17,19 +17,25 @@ namespace Tests
 
         // A trading system as a user writes one: each trade of BRK is a bar; it buys 2 when the close breaks
         // the high of the two bars before, and sells what it holds when the close falls below its 2-bar average.
+        // Its short entry never trades: the exit that covers it needs a short position.
         class BreakoutSystem : TradingSystemT
         {
-            public readonly TradeEntryT Long;
-            public readonly TradeExitT Out;
+            public readonly TradeEntryT Long, Short;
+            public readonly TradeExitT Out, Cover;
 
             public BreakoutSystem(TradingSystemContextT context) : base(context, new TradingSystemSettings("Breakout"))
             {
                 var bars = R.CVBar(1, CVBarVolumeType.TickOnly, context.MarketDataSource.AddInstrument("BRK"));
                 AddInput(bars);
                 Long = AddEntry("Long");
-                Long.Buy(R.MarketOrder(2)).When(bars.Close > R.HiLevel(bars.Close, 2)[1]);
+                var breakUp = bars.Close > R.HiLevel(bars.Close, 2)[1];
+                Long.Buy(R.MarketOrder(2)).When(breakUp);
                 Out = Long.AddExit("Out");
                 Out.Sell(R.MarketOrder().Size(R.OpenPosition(Long))).When(bars.Close < R.MA(bars.Close, 2, MAType.Simple));
+                Short = AddEntry("Short");
+                Short.Sell(R.MarketOrder(1));
+                Cover = Short.AddExit("Cover");
+                Cover.Buy(R.MarketOrder(1)).When(breakUp & (R.OpenPosition(Short) < R.Constant(0)));
             }
         }
 
@@ -49,6 +55,7 @@ namespace Tests
             Assert.Equal(new double[] { 1, 2, 102 }, new[] { R.NumberOfOrders(system.Long).Value(), R.FillSize(system.Long).Value(), R.FillPrice(system.Long).Value() });
             Assert.Equal(new double[] { 1, 103 }, new[] { R.NumberOfOrders(system.Out).Value(), R.FillPrice(system.Out).Value() });
             Assert.Equal(new double[] { 0, 2 }, new[] { R.OpenPosition(system.Long).Value(), R.ClosedNetProfit(system).Value() });
+            Assert.Equal(0, R.NumberOfOrders(system.Cover).Value());
             system.Shutdown();
         }
 

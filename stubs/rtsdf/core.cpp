@@ -37,9 +37,7 @@ std::shared_ptr<StudyImpl> Derived(const std::string& name, std::vector<std::sha
   }
   s->lookback = lookback + back;
   if (s->drv < 0) {  // constant inputs only
-    s->t = {0}; s->v = {0};
-    s->defval = s->calc(*s, 0);
-    s->t.clear(); s->v.clear();
+    s->defval = s->NoPointValue();
     s->constant = true;
     s->calc = nullptr;
   }
@@ -51,11 +49,21 @@ void StudyImpl::Sync() {
   for (auto& s : in) s->Sync();
   StudyImpl& d = *in[drv];
   size_t n = d.t.size();
+  if (n == 0) { t.clear(); v.clear(); computed = 0; defval = NoPointValue(); return; }
   size_t from = computed > (size_t)lead + 1 ? computed - 1 - lead : 0;
   t.resize(n); v.resize(n);
   for (size_t i = from; i < n; ++i) t[i] = d.t[i];
   for (size_t i = from; i < n; ++i) v[i] = calc(*this, i);
   computed = n;
+}
+
+// With no point of its own (no input point yet), a derived study has the value of its calculation on its inputs'
+// values: a comparison with a position of 0 (no fill yet) is 0.
+double StudyImpl::NoPointValue() {
+  t = {0}; v = {0};
+  double x = calc(*this, 0);
+  t.clear(); v.clear();
+  return x;
 }
 
 double StudyImpl::Input(size_t k, size_t i, int back) {
@@ -123,7 +131,7 @@ TradingSystemT StudyT::TSys() {
 }
 StudyT& StudyT::TSys(TradingSystemT* tsys) { p->tsys = tsys ? tsys->p : nullptr; return *this; }
 int StudyT::Lookback() { return p->lookback; }
-StudyT& StudyT::Offset(int offset) { p->offset = offset; return *this; }
+StudyT& StudyT::Offset(int offset) { p->offset = offset; p->offset_set = true; return *this; }
 
 typedef std::shared_ptr<StudyImpl> SP;
 static StudyT Unary(const SP& a, const std::string& name, std::function<double(StudyImpl&, size_t)> f, int lookback = 0) {
@@ -261,7 +269,7 @@ static std::set<StudySubscriptionT*>& Subs() { return Global<std::set<StudySubsc
 StudySubscriptionT::StudySubscriptionT(StudyT* study) : SStudy(Req(study, "study")) {
   Lock g(EngineLock());
   StudyImpl& s = *SStudy.p;
-  if (s.subs.empty()) { s.Sync(); s.seen = s.v; }
+  if (s.subs.empty()) { s.Sync(); s.seen = s.v; s.shown = s.AtLag(0); }
   s.subs.insert(this);
   Subs().insert(this);
 }
@@ -277,12 +285,15 @@ void StudySubscriptionT::OnChangeValue(int) {}
 
 // Tells the study's subscribers what changed since they were last told: a new last point, or fewer points (a list
 // study's list got shorter, e.g. working orders) (OnNewValue), changed values of the last 256 points seen (OnChangeValue(lag)).
+// A study with an Offset shows one point: only a change of the value it shows is its change (OnChangeValue(0)).
 static void Notify(const SP& s) {
   s->Sync();
   size_t n = s->v.size(), old = s->seen.size(), from = std::min(n, old > 256 ? old - 256 : 0);
   std::vector<int> changed;
-  for (size_t i = from; i < std::min(n, old); ++i)
+  for (size_t i = from; i < std::min(n, old) && !s->offset_set; ++i)
     if (!Same(s->v[i], s->seen[i])) changed.push_back((int)(n - 1 - i));
+  if (s->offset_set && !Same(s->AtLag(0), s->shown)) changed.push_back(0);
+  s->shown = s->AtLag(0);
   bool fresh = n != old;
   s->seen.resize(n);
   std::copy(s->v.begin() + from, s->v.end(), s->seen.begin() + from);
@@ -454,16 +465,10 @@ InstrumentT MarketDataSourceT::DefineInstrument(const std::string& full, const s
   return r;
 }
 
-// The QFormula definitions, then the spreads and aggregations made so far (number 0).
+// The QFormula definitions: the names that QFormula resolves (spreads made from formulas are not among them).
 QFormulaDefinitionVector MarketDataSourceT::GetSpreadAndQFormulaInstrumentList(bool) {
   Lock g(EngineLock());
-  QFormulaDefinitionVector r = ReadQFormulas();
-  std::set<InstrumentImpl*> done;
-  for (auto& kv : Instruments()) {
-    auto& i = *kv.second;
-    if (i.spread && !StartsWith(i.symbol, "Q.") && done.insert(&i).second) r.emplace_back(i.symbol, i.full, 0, i.pattern);
-  }
-  return r;
+  return ReadQFormulas();
 }
 
 void MarketDataSourceT::Subscribe(InstrumentT* instrument) {
@@ -615,9 +620,10 @@ CVBarT CVBar(unsigned int v, InstrumentT* i, ContinuationT* c, SessionT* s) { re
 // ---------------------------------------------------------------- market data
 
 std::shared_ptr<StudyImpl> LineTimeStudy() { static SP* s = new SP(NewStudy("LineTime")); return *s; }
-// Recomputed when read: the last point gives the lag as of now.
+// Recomputed when read: the last point gives the lag as of now (none before the first trade).
 std::shared_ptr<StudyImpl> LineLagStudy() {
-  static SP* s = new SP(Derived("LineTimeLag", {LineTimeStudy()}, [](StudyImpl& s, size_t i) { return (WallNow() - s.t[i]) / 1000.0; }));
+  static SP* s = new SP(Derived("LineTimeLag", {LineTimeStudy()}, [](StudyImpl& s, size_t i) {
+    return std::isnan(s.Input(0, i)) ? NAN : (WallNow() - s.t[i]) / 1000.0; }));
   return *s;
 }
 

@@ -40,10 +40,13 @@ struct StudyImpl {
   std::set<StudySubscriptionT*> subs;
   std::vector<double> seen;                                // values subscribers were last told of
   int offset = 0;        // Offset(n): reads give the point at that offset (Pos; ValueByOffset ignores it)
+  bool offset_set = false;  // Offset(n) was given: the study shows one point
+  double shown = NAN;       // with an Offset, the value its subscribers were last told of
   int lead = 0;          // calc of point i reads this many later input points (centered MA)
   int drv = -1;          // index in `in` of the input whose points this study has
 
   void Sync();
+  double NoPointValue();     // a derived study's value while it has no point
   size_t Size() { Sync(); return v.size(); }
   long long Pos(long long last, int back) const;  // index of the point read, Offset applied
   double AtLag(int lag);          // value lag points back from the last (defval when there is none)

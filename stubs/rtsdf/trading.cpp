@@ -894,12 +894,16 @@ void TradingSystemT::Startup() {
   SetStatus(*p, SS_Starting, "");
   try { if (p->director) p->director->Initialize(); else TradingSystemT::Initialize(); }
   catch (const std::exception& e) { SetStatus(*p, SS_Stopped, std::string("Initialize failed: ") + e.what()); Changed(); throw; }
-  // signals fire on changes after the start
-  for (auto& e : p->entries) {
-    if (e->when) e->when_seen = std::isnan(e->when->AtLag(0)) ? 0 : e->when->AtLag(0);
-    for (auto& x : e->exits) if (x->when) x->when_seen = std::isnan(x->when->AtLag(0)) ? 0 : x->when->AtLag(0);
+  std::vector<TradeP> rules;
+  for (auto& e : p->entries) { rules.push_back(e); rules.insert(rules.end(), e->exits.begin(), e->exits.end()); }
+  rules.insert(rules.end(), p->exits.begin(), p->exits.end());
+  InstrumentT* def = DefaultInstrument();
+  for (auto& t : rules) {
+    // signals fire on changes after the start
+    if (t->when) t->when_seen = std::isnan(t->when->AtLag(0)) ? 0 : t->when->AtLag(0);
+    // an order without an instrument of its own trades the system's default instrument
+    if (def && !t->proto->instrument && t->proto->symbol.empty()) { t->proto->instrument = def->p; t->proto->symbol = def->p->symbol; }
   }
-  for (auto& x : p->exits) if (x->when) x->when_seen = std::isnan(x->when->AtLag(0)) ? 0 : x->when->AtLag(0);
   SetStatus(*p, SS_Started, "");
   Changed();
   PlayMarketData();
