@@ -290,10 +290,11 @@ static void Notify(const SP& s) {
   s->Sync();
   size_t n = s->v.size(), old = s->seen.size(), from = std::min(n, old > 256 ? old - 256 : 0);
   std::vector<int> changed;
-  for (size_t i = from; i < std::min(n, old) && !s->offset_set; ++i)
+  double shown = s->AtLag(0);
+  if (s->offset_set) { if (!Same(shown, s->shown)) changed.push_back(0); }
+  else for (size_t i = from; i < std::min(n, old); ++i)
     if (!Same(s->v[i], s->seen[i])) changed.push_back((int)(n - 1 - i));
-  if (s->offset_set && !Same(s->AtLag(0), s->shown)) changed.push_back(0);
-  s->shown = s->AtLag(0);
+  s->shown = shown;
   bool fresh = n != old;
   s->seen.resize(n);
   std::copy(s->v.begin() + from, s->v.end(), s->seen.begin() + from);
