@@ -155,9 +155,11 @@ wait 1
 C3: 1
 wait 0.5
 C2: 4
+wait 0.1
 D2: 99.75
 wait 0.5
 print");
+            // (the wait: the log sees an order's change by its change time, and two entries in one millisecond are one change)
             Assert.Equal("Limit 4 EP @ 99.75", cells["Sheet1!A2"]);
             Assert.Equal("Long1 = Buy Limit 4 EP @ 99.75 when $C$3", cells["Sheet1!A3"]);
             Assert.Equal("Stop 3 EP @ 105", cells["Sheet1!A4"]);
