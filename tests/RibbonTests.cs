@@ -98,6 +98,36 @@ namespace Tests
         }
 
         [Fact]
+        public void FeedbackClosesItselfWhenTheEnvironmentCannotBeRead()
+        {
+            UDF.Shutdown();
+            string platform = Environment.GetEnvironmentVariable("RTSDF_PLATFORM_DIR");
+            Environment.SetEnvironmentVariable("RTSDF_PLATFORM_DIR", "/dev/null/platform");   // no folder can be made there
+            var outer = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            // presses OK on the error box, as a user does
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (sender, e) => { foreach (var box in Application.OpenForms.OfType<Form>().Where(f => !(f is FeedbackDlg)).ToList()) box.Close(); };
+            timer.Start();
+            try
+            {
+                var dialog = new FeedbackDlg();
+                dialog.Show();
+                for (var end = DateTime.Now.AddSeconds(1); DateTime.Now < end; Thread.Sleep(10))
+                    Application.DoEvents();
+                Assert.True(dialog.IsDisposed);
+            }
+            finally
+            {
+                timer.Dispose();
+                SynchronizationContext.SetSynchronizationContext(outer);
+                Environment.SetEnvironmentVariable("RTSDF_PLATFORM_DIR", _addIn.Dir);
+                UDF.CheckAPI();
+                Environment.SetEnvironmentVariable("RTSDF_PLATFORM_DIR", platform);
+            }
+        }
+
+        [Fact]
         public void ConnectivityShowsBothConnections()
         {
             var text = (string)typeof(XLSTraderRibbon).GetMethod("ConnectivityText", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);

@@ -50,9 +50,9 @@ namespace rtsdf_excel.Ribbon
 
             if (!this.obtainEnvironmentInfo())
             {
-                // Environment info is required. Without it the dialog closes itself after the
-                // constructor returns, rather than opening with incomplete data.
-                this.BeginInvoke((Action)(() => this.Close()));
+                // Environment info is required. Without it the dialog closes itself as soon as
+                // it is shown, rather than opening with incomplete data.
+                this.Shown += (sender, e) => this.Close();
                 return;
             }
 
@@ -146,8 +146,8 @@ namespace rtsdf_excel.Ribbon
                         // supplies the icon for all later ones.
                         if (_userFileIcons.Images.IndexOfKey(ext) < 0)
                         {
-                            Icon icon = Icon.ExtractAssociatedIcon(path);
-                            _userFileIcons.Images.Add(ext, icon.ToBitmap());
+                            using (Icon icon = Icon.ExtractAssociatedIcon(path))
+                                _userFileIcons.Images.Add(ext, icon.ToBitmap());
                         }
 
                         _lvFiles.Items.Add(
