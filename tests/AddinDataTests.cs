@@ -40,12 +40,14 @@ namespace Tests
                 "A13: =DefaultSpreadExecPattern(A1, ExecPattern_JsonString(A4))",
                 "A14: =Instrument(\"F.US.ENQU18\")",
                 "A15: =QFormula(\"Q1\")",
+                "A16: =Aggr(\"A&B\", \"L2\", 0.25, 1.5, 1, 2.5)",
                 "C1:F5: =QFormulaList()",
-                "print"), new Dictionary<string, string> { ["RTSDF_PLATFORM_DIR"] = dir, ["RTSDF_QFORMULAS_FILE"] = qformulas });
+                "print"), new Dictionary<string, string> { ["RTSDF_PLATFORM_DIR"] = dir, ["RTSDF_QFORMULAS_FILE"] = qformulas, ["LANG"] = "de_DE.UTF-8" });
 
             Assert.Equal("EP", cells["Sheet1!A2"]);
             Assert.Equal("AGGR(TYA?&ZNE?,L1,,1:1,0)", cells["Sheet1!A3"]);
-            Assert.Equal("SPREAD(EP-ENQ,L1,,1:1.2345,BA:BA,0,MATH)", cells["Sheet1!A4"]);
+            Assert.Equal("SPREAD(EP-ENQ,L1,,1:1.2345,BA:BA,0,MATH)", cells["Sheet1!A4"]);   // decimal points on a decimal-comma locale
+            Assert.Equal("AGGR(A&B,L2,0.25,1.5:1:2.5,0)", cells["Sheet1!A16"]);
             Assert.Equal("Q.EPNQ", cells["Sheet1!A5"]);
             Assert.Equal("EP-NQ", cells["Sheet1!A6"]);
             Assert.Equal("#NA", cells["Sheet1!A7"]);

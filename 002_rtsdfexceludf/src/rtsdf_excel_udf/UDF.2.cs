@@ -3,6 +3,7 @@ Defines XLSTrader user defined functions for trading system model.
 */
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using rtsdf_simplified_interface;
 using ExcelDna.Integration;
@@ -258,10 +259,10 @@ namespace rtsdf_excel_udf
 				if (VisibleSize < 0)
 					throw new ApplicationException("VisibleSize shall be >= 0");
 				// The result is a JSON fragment without braces, meant to be put inside a leg
-				// object. String.Format uses the current culture, so 0.5 may come out as "0,5" on
-				// a comma-decimal locale. Example: 0.3 with VisibleSize 10 gives
+				// object. The number is written in the invariant culture, as JSON needs, on any
+				// locale. Example: 0.3 with VisibleSize 10 gives
 				// "AllocationPercent":0.3,"NativeVisibleSize":10.
-				string AggregationLegParams = String.Format("\"AllocationPercent\":{0}", AllocationPercent);
+				string AggregationLegParams = String.Format(CultureInfo.InvariantCulture, "\"AllocationPercent\":{0}", AllocationPercent);
 				// A visible size of 0 leaves out NativeVisibleSize entirely, and that is what
 				// turns the iceberg off.
 				if (VisibleSize != 0) AggregationLegParams += String.Format(",\"NativeVisibleSize\":{0}", VisibleSize);
@@ -307,7 +308,7 @@ namespace rtsdf_excel_udf
 					throw new ApplicationException("OrderType shall be either \"Market\" or \"Limit\"");
 				// The doubled braces write a literal empty object. For example, 0.5, 30 and
 				// "Limit" give "AllocationPercent":0.5,"Timeout":30,"MTLOLimit":{}.
-				return String.Format("\"AllocationPercent\":{0},\"Timeout\":{1},\"{2}\":{{}}",
+				return String.Format(CultureInfo.InvariantCulture, "\"AllocationPercent\":{0},\"Timeout\":{1},\"{2}\":{{}}",
 					AllocationPercent, Timeout, isLimit? "MTLOLimit" : "MTLOMarket");
 			}
 			catch (Exception x)
@@ -592,9 +593,9 @@ namespace rtsdf_excel_udf
 					throw new ApplicationException("Trailing peg can only be \"BestBid\",\"BestAsk\" or \"Trade\", but not \"" + Peg + "\".");
 				if (Offset <= 0.0)
 					throw new ApplicationException("Trailing offset shall be a positive value!");
-				// The offset goes in with a culture-formatted decimal, and the two parts are
+				// The offset goes in with an invariant-culture decimal, and the two parts are
 				// joined by ";". Example: 5 and "Trade" give "$EI_TRAIL(5;trade)".
-				return string.Format("$EI_TRAIL({0};{1})", Offset, Peg);
+				return string.Format(CultureInfo.InvariantCulture, "$EI_TRAIL({0};{1})", Offset, Peg);
 			}
 			catch (Exception x)
 			{

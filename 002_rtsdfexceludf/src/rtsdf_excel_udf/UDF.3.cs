@@ -2,6 +2,7 @@ using ExcelDna.Integration;
 using rtsdf_simplified_interface;
 using System;
 using System.Linq;
+using static System.FormattableString;
 
 namespace rtsdf_excel_udf
 {
@@ -181,16 +182,16 @@ This formula is experimental and may work incorrectly.", Category = "CQG Trade S
                 if (Math.Abs(Leg2Ratio) < double.Epsilon)
                     Leg2Ratio = 1;
 
-                string tickSize = Math.Abs(TickSize) < double.Epsilon ? "" : $"{TickSize}";
+                string tickSize = Math.Abs(TickSize) < double.Epsilon ? "" : Invariant($"{TickSize}");
                 // Zero ratios for legs 3 and 4 drop out of the ratio list. For example,
                 // Aggr("A&B") returns AGGR(A&B,L1,,1:1,0), and with Leg3Ratio = 2 the ratios
                 // become 1:1:2.
-                string ratio3 = Math.Abs(Leg3Ratio) < double.Epsilon ? "" : $":{Leg3Ratio}";
-                string ratio4 = Math.Abs(Leg4Ratio) < double.Epsilon ? "" : $":{Leg4Ratio}";
+                string ratio3 = Math.Abs(Leg3Ratio) < double.Epsilon ? "" : Invariant($":{Leg3Ratio}");
+                string ratio4 = Math.Abs(Leg4Ratio) < double.Epsilon ? "" : Invariant($":{Leg4Ratio}");
 
                 // The formula is only assembled as text here, with no check that the legs exist.
                 // Resolving it happens when it is passed to ExecPattern_Aggr or other formulas.
-                return $"AGGR({Formula},{CalcMode},{tickSize},{Leg1Ratio}:{Leg2Ratio}{ratio3}{ratio4},{(Rollover ? 1 : 0)})";
+                return Invariant($"AGGR({Formula},{CalcMode},{tickSize},{Leg1Ratio}:{Leg2Ratio}{ratio3}{ratio4},{(Rollover ? 1 : 0)})");
             }
             catch (Exception ex)
             {
@@ -321,10 +322,10 @@ This formula is experimental and may work incorrectly.", Category = "CQG Trade S
                 if (string.IsNullOrEmpty(Rounding))
                     Rounding = "MATH";
 
-                string tickSize = Math.Abs(TickSize) < double.Epsilon ? "" : $"{TickSize}";
+                string tickSize = Math.Abs(TickSize) < double.Epsilon ? "" : Invariant($"{TickSize}");
                 // The closing parenthesis is left off so that the optional Rounding argument can
                 // be appended below.
-                string res = $"SPREAD({Formula},{CalcMode},{tickSize},{Leg1Ratio}:{Leg2Ratio},{Leg1BATFilter}:{Leg2BATFilter},{(Rollover ? 1 : 0)}";
+                string res = Invariant($"SPREAD({Formula},{CalcMode},{tickSize},{Leg1Ratio}:{Leg2Ratio},{Leg1BATFilter}:{Leg2BATFilter},{(Rollover ? 1 : 0)}");
 
                 // Rounding is appended only when a leg ratio changes after being truncated to
                 // three decimals. A ratio of 1.5 gives SPREAD(...,0), while 1.2345 gives
@@ -589,12 +590,13 @@ This formula is experimental and may work incorrectly.", Category = "CQG Trade S
             {
                 TradeSystemData data = GetTradeSystemUDF(System, nameof(System));
 
-                // After the system has started, only the long and short flags are updated;
-                // RuleName is not re-applied and no feature is registered again. Before the start,
-                // each call builds a new rule and registers it as a feature.
-                if (data.IsStarted)
+                // After the system has started, only the long and short flags of its rule are
+                // updated; RuleName is not re-applied and no feature is registered again. Before the
+                // start, or while it runs without the rule, each call builds a new rule and
+                // registers it as a feature, which the next start applies.
+                if (data.IsStarted && data.DisableNewEntries != null)
                 {
-                    data.DisableNewEntries?.Update(DisableLongs, DisableShorts);
+                    data.DisableNewEntries.Update(DisableLongs, DisableShorts);
                 }
                 else
                 {
