@@ -24,9 +24,10 @@ namespace rtsdf_excel_udf
         protected override object ConnectData(Topic topic, IList<string> topicInfo, ref bool newValues)
         {
             RtdSubscriber rtdTopic = (RtdSubscriber)topic;
-            // Assumes the entry exists; the formula call adds it before its RTD call creates the
-            // topic.
-            Subscriptions[rtdTopic.Key].Subscribe(rtdTopic);
+            // The formula call adds the entry before its RTD call creates the topic; a topic that
+            // Excel reconnects before that call (e.g. when it reopens a saved book) has none yet and
+            // is left unsubscribed.
+            if (Subscriptions.TryGetValue(rtdTopic.Key, out RtdSubscription rtdSubscription)) rtdSubscription.Subscribe(rtdTopic);
             return base.ConnectData(topic, topicInfo, ref newValues);
         }
 
@@ -36,7 +37,7 @@ namespace rtsdf_excel_udf
             // lookup must come before it.
             base.DisconnectData(topic);
             RtdSubscriber rtdSubscriber = (RtdSubscriber)topic;
-            Subscriptions[rtdSubscriber.Key].Unsubscribe(rtdSubscriber);
+            if (Subscriptions.TryGetValue(rtdSubscriber.Key, out RtdSubscription rtdSubscription)) rtdSubscription.Unsubscribe(rtdSubscriber);
         }
 
         public static object TSysUDF(UDF.Study study)

@@ -456,8 +456,8 @@ namespace rtsdf_excel_udf
                 {
                     return cxt;
                 }
-                // The context is stored before Initialize. If any step throws, it is reset to null
-                // so the next access builds a new one.
+                // The context is stored before Initialize. If any step throws, it is terminated,
+                // released and reset to null so the next access builds a new one.
                 cxt = new rtsdf_simplified_interface.TradingSystemContextT(LoggerFactory, marketDataSourceAPIType, orderRouterAPIType);
                 try
                 {
@@ -478,6 +478,8 @@ namespace rtsdf_excel_udf
                 }
                 catch (System.Exception)
                 {
+                    cxt.Terminate();
+                    cxt.Dispose();
                     cxt = null;
                     throw;
                 }

@@ -17,14 +17,14 @@ namespace rtsdf_excel_udf
         #region Utility Methods
         private static double ConvertPrice(object Price, string Name)
         {
+            // With AllowReference the price can arrive as a cell reference, so it is read to its
+            // value before the checks below.
+            if (Price is ExcelReference)
+                Price = ((ExcelReference)Price).GetValue();
             // An error text that arrived from another formula is rethrown unchanged, so the caller
             // reports the original message rather than a conversion failure.
             if (IsErrorMessage(Price))
                 throw new ApplicationException((string)Price);
-            // With AllowReference the price can arrive as a cell reference, so it is read to its
-            // value before the type checks below.
-            if (Price is ExcelReference)
-                Price = ((ExcelReference)Price).GetValue();
             // A blank, missing or error cell gives NaN instead of throwing, which leaves the price
             // unset. Only values that are present but not numeric are rejected.
             if (Price is ExcelError || Price is ExcelMissing || Price is ExcelEmpty)
@@ -488,9 +488,9 @@ namespace rtsdf_excel_udf
 
                 CsvWatcher = new FileSystemWatcher(Settings.DirPath(), Settings.FileName());
                 CsvWatcher.IncludeSubdirectories = false;
-                // Size, write and access changes are all watched, so one save can raise several
-                // events, and each one triggers a refresh.
-                CsvWatcher.NotifyFilter = NotifyFilters.Size | NotifyFilters.LastWrite | NotifyFilters.LastAccess;
+                // Size and write changes are watched, so one save can raise several events, and
+                // each one triggers a refresh. Access is not watched: a refresh reads the file.
+                CsvWatcher.NotifyFilter = NotifyFilters.Size | NotifyFilters.LastWrite;
                 CsvWatcher.Changed += new FileSystemEventHandler(OnChanged);
                 CsvWatcher.Error += new ErrorEventHandler(OnError);
                 CsvWatcher.EnableRaisingEvents = true;
@@ -697,7 +697,7 @@ namespace rtsdf_excel_udf
 
             public override string ToString()
             {
-                return "AverageEntryPrice(" + ToKey(Ref) + ",\"" + Side + "\"),\"" + Symbol + "\",\"" + Account + "\")";
+                return "AverageEntryPrice(" + ToKey(Ref) + ",\"" + Side + "\",\"" + Symbol + "\",\"" + Account + "\")";
             }
         }
         #endregion

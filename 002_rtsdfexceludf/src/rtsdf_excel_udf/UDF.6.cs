@@ -823,20 +823,21 @@ namespace rtsdf_excel_udf
                 TradeT rtsdf_trade = RtsdfTrade;
                 if (rtsdf_trade == null) throw new ApplicationException("Invalid \"Trade\" parameter for TradeOrdersLog().");
 
-                // The whole list is rebuilt and swapped in under the lock, so Snapshot never sees
-                // a half-filled list.
+                // The whole list is rebuilt aside and swapped in under the lock, so Snapshot never
+                // sees a half-filled list.
                 lock (Matrix)
                 {
                     // The list's capacity is set to the trade's order count. The loop below uses
                     // that capacity as its upper bound, and TradeOrder is 1-based.
-                    Matrix = new List<Item>((int)(rtsdf_trade.NumberOfOrders()));
-                    for (int index = 1; index <= Matrix.Capacity; index++)
+                    var matrix = new List<Item>((int)(rtsdf_trade.NumberOfOrders()));
+                    for (int index = 1; index <= matrix.Capacity; index++)
                     {
                         OrderT order = rtsdf_trade.TradeOrder(index);
                         // Only orders passing the filter are kept, but each keeps its original
                         // 1-based index.
-                        if (OrderFilter(order)) Matrix.Add(new Item(index, order, rtsdf_trade.Type));
+                        if (OrderFilter(order)) matrix.Add(new Item(index, order, rtsdf_trade.Type));
                     }
+                    Matrix = matrix;
                 }
 
                 return rtsdf_simplified_interface_charp_proxy.OrderTime(rtsdf_trade);

@@ -101,7 +101,7 @@ namespace rtsdf_excel_udf
                 get { return na_placeholder; }
                 set
                 {
-                    if (value != na_placeholder)
+                    if (!object.Equals(value, na_placeholder))
                     {
                         object was = na_placeholder;
                         na_placeholder = value;
@@ -488,8 +488,12 @@ namespace rtsdf_excel_udf
             {
                 // Lag 0 with status 0 means the system has just reached the zero status; the
                 // previous bar tells whether it got there through Stopping, and only then is the
-                // status message kept as the startup error.
-                var r_status = (int)(double)base.Convert(RtsdfStudy, Lag);
+                // status message kept as the startup error. A status with no value shows as the
+                // NA placeholder.
+                var value = base.Convert(RtsdfStudy, Lag);
+                if (!(value is double))
+                    return value;
+                var r_status = (int)(double)value;
                 if (r_status == 0 && Lag == 0)
                 {
                     var r_status_prev = RtsdfStudy.ValueByLag(1);
@@ -671,8 +675,9 @@ namespace rtsdf_excel_udf
                         try
                         {
                             // If RtsdfSystem already has a status message, that message explains
-                            // the failure and the exception text is not stored.
-                            if (String.IsNullOrEmpty(RtsdfSystem.StatusMessage()))
+                            // the failure and the exception text is not stored; a system that was
+                            // not built has none.
+                            if (String.IsNullOrEmpty(RtsdfSystem?.StatusMessage()))
                                 StartupError = Failed("TradeSystem()", failure);
                             DisplayStatus();
                             Cleanup();

@@ -94,11 +94,14 @@ namespace rtsdf_excel.Ribbon
                     {
                         if (minTimeFilter <= File.GetLastWriteTime(files[i]))
                             addFile(files[i], entryName + Path.GetFileName(files[i]));
-                        // Reports progress before the current file counts as done: with 4 files
-                        // the values are 0, 0.25, 0.5, 0.75, and 1.0 is never reported here.
-                        progress.Report((double)i / files.Length);
+                        // Reports progress once the current file counts as done: with 4 files
+                        // the values are 0.25, 0.5, 0.75 and 1.0.
+                        progress.Report((double)(i + 1) / files.Length);
                         cancelToken.ThrowIfCancellationRequested();
                     }
+                    // An empty folder is done at once.
+                    if (files.Length == 0)
+                        progress.Report(1.0);
                 }
                 else if (File.Exists(path))
                 {
