@@ -41,7 +41,12 @@ namespace Tests
                 typeof(Excel.Application).GetMethod("AddWorkbook", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(app, new object[] { "Book.xlsx" });
                 typeof(ExcelDnaUtil).GetProperty("Application").SetValue(null, app);
                 typeof(ExcelDnaUtil).GetProperty("XllPath").SetValue(null, Path.Combine(Dir, "rtsdf_excel_udf.xll"));
+                Connect();
+            }
 
+            /// <summary>Builds the add-in's trading-system context with the platform's folders in Dir.</summary>
+            public void Connect()
+            {
                 string platform = Environment.GetEnvironmentVariable("RTSDF_PLATFORM_DIR");
                 Environment.SetEnvironmentVariable("RTSDF_PLATFORM_DIR", Dir);
                 try { UDF.CheckAPI(); }
@@ -121,9 +126,8 @@ namespace Tests
             {
                 timer.Dispose();
                 SynchronizationContext.SetSynchronizationContext(outer);
-                Environment.SetEnvironmentVariable("RTSDF_PLATFORM_DIR", _addIn.Dir);
-                UDF.CheckAPI();
                 Environment.SetEnvironmentVariable("RTSDF_PLATFORM_DIR", platform);
+                _addIn.Connect();
             }
         }
 
