@@ -15,7 +15,7 @@ namespace Tests
             string file = Path.Combine(dir, "Book.txt");
             File.WriteAllText(file, script);
             var start = new ProcessStartInfo("mono", string.Format("\"{0}\" \"{1}\" \"{2}\"",
-                Path.Combine(root, "stubs/ExcelHost/bin/Debug/ExcelHost.exe"), Path.Combine(root, "002_rtsdfexceludf/bin/Debug/rtsdf_excel_udf.dll"), file))
+                Path.Combine(root, "stubs/ExcelHost/bin/Debug/ExcelHost.exe"), Path.Combine(root, "rtsdf_excel_udf/bin/Debug/rtsdf_excel_udf.dll"), file))
                 { RedirectStandardOutput = true, UseShellExecute = false, WorkingDirectory = dir };
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
             start.EnvironmentVariables["RTSDF_PLATFORM_DIR"] = dir;

@@ -1,6 +1,6 @@
 // Stands in for Excel-DNA's ExcelDna.Integration namespace: the attributes, ExcelReference,
 // XlCall, ExcelDnaUtil, ExcelAsyncUtil, the Excel value markers and IExcelAddIn, as the add-in
-// in 002 calls them. Every call that needs Excel goes to the host program (stubs/ExcelHost)
+// calls them. Every call that needs Excel goes to the host program (stubs/ExcelHost)
 // through HostLink.
 using System;
 using ExcelDna.Integration.Rtd;

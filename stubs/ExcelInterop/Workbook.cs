@@ -1,5 +1,5 @@
 // Stands in for the Office interop types Application, Workbooks, Workbook, Sheets, Worksheet,
-// Range and Window (Microsoft.Office.Interop.Excel), as the add-in in 002 calls them. They are
+// Range and Window (Microsoft.Office.Interop.Excel), as the add-in calls them. They are
 // plain classes over an in-memory model of books, sheets and cell values; the host program
 // (stubs/ExcelHost) creates the Application, opens the book and writes the formula results.
 using System;
