@@ -157,7 +157,7 @@ namespace Tests
                 Field<TextBox>(dialog, "_txtMessage").Text = message;
                 Assert.True(submit.Enabled);
                 Field<CheckBox>(dialog, "_chkAttachICLogs").Checked = true;
-                Field<CheckBox>(dialog, "_chkAttachWorksheet").Checked = true;
+                Field<CheckBox>(dialog, "_chkAttachWorkbook").Checked = true;
                 submit.PerformClick();
 
                 var progress = Field<ProgressDialog>(dialog, "_progressDlg");

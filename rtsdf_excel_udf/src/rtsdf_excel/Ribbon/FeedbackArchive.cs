@@ -57,7 +57,7 @@ namespace rtsdf_excel.Ribbon
             }
         }
 
-        public Task AddWorkbook(Microsoft.Office.Interop.Excel.Workbook workbook, string entryName, IProgress<double?> progress)
+        public Task AddWorkbook(Microsoft.Office.Interop.Excel.Workbook workbook, string entryFolder, IProgress<double?> progress)
         {
             var cancelToken = _cancelTokenSource.Token;
             return Task.Factory.StartNew(() =>
@@ -71,13 +71,13 @@ namespace rtsdf_excel.Ribbon
                 // Checked only after the save, so a cancel cannot interrupt SaveCopyAs itself.
                 cancelToken.ThrowIfCancellationRequested();
 
-                addFile(path, entryName + "/" + Path.GetFileName(path));
+                addFile(path, entryFolder + "/" + Path.GetFileName(path));
                 File.Delete(path);
                 progress.Report(1.0);
             }, cancelToken);
         }
 
-        public Task AddFiles(string path, DateTime minTimeFilter, string entryName, IProgress<double?> progress)
+        public Task AddFiles(string path, DateTime minTimeFilter, string entryFolder, IProgress<double?> progress)
         {
             var cancelToken = _cancelTokenSource.Token;
             return Task.Factory.StartNew(() =>
@@ -85,7 +85,7 @@ namespace rtsdf_excel.Ribbon
                 if (_archiveStream == null || _archive == null)
                     throw new InvalidOperationException();
 
-                entryName += "/";
+                entryFolder += "/";
 
                 if (Directory.Exists(path))
                 {
@@ -93,7 +93,7 @@ namespace rtsdf_excel.Ribbon
                     for (var i = 0; i < files.Length; i++)
                     {
                         if (minTimeFilter <= File.GetLastWriteTime(files[i]))
-                            addFile(files[i], entryName + Path.GetFileName(files[i]));
+                            addFile(files[i], entryFolder + Path.GetFileName(files[i]));
                         // Reports progress once the current file counts as done: with 4 files
                         // the values are 0.25, 0.5, 0.75 and 1.0.
                         progress.Report((double)(i + 1) / files.Length);
@@ -106,7 +106,7 @@ namespace rtsdf_excel.Ribbon
                 else if (File.Exists(path))
                 {
                     if (minTimeFilter <= File.GetLastWriteTime(path))
-                        addFile(path, entryName + Path.GetFileName(path));
+                        addFile(path, entryFolder + Path.GetFileName(path));
                     progress.Report(1.0);
                 }
                 else

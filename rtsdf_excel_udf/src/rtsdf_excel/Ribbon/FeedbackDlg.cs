@@ -30,17 +30,17 @@ namespace rtsdf_excel.Ribbon
         private Panel _panelBorder;
         private Panel _panelContent;
         private TextBox _txtMessage;
-        private Label label1;
+        private Label _labelMessage;
         private TableLayoutPanel _panelFiles;
-        private CheckBox _chkAttachWorksheet;
+        private CheckBox _chkAttachWorkbook;
         private CheckBox _chkAttachICLogs;
         private ListView _lvFiles;
         private Button _btnAttach;
-        private Label label4;
+        private Label _labelSelectFiles;
         private Label _labelROM;
-        private Label _labelDisclamer;
-        private Label label2;
-        private Label label3;
+        private Label _labelDisclaimer;
+        private Label _labelLimitLogs;
+        private Label _labelDays;
         private NumericUpDown _daysUpDown;
         private Dictionary<string, string> _feedbackData = new Dictionary<string, string>();
         
@@ -106,7 +106,7 @@ namespace rtsdf_excel.Ribbon
         {
             _txtMessage.Enabled = !disableAll;
             _chkAttachICLogs.Enabled = !disableAll;
-            _chkAttachWorksheet.Enabled = !disableAll;
+            _chkAttachWorkbook.Enabled = !disableAll;
             _btnAttach.Enabled = !disableAll;
             _lvFiles.Enabled = !disableAll;            
             _btnSend.Enabled = !disableAll && !string.IsNullOrWhiteSpace(_txtMessage.Text);
@@ -280,7 +280,7 @@ namespace rtsdf_excel.Ribbon
                 }
 
 
-                if (_chkAttachWorksheet.Checked)
+                if (_chkAttachWorkbook.Checked)
                 {
                     this.setProgressText("Packing the workbook...");
                     await _filesCollector.AddWorkbook(_workbook, "Excel", new Progress<double?>(this.onProgress));
@@ -368,17 +368,17 @@ namespace rtsdf_excel.Ribbon
             this._btnSend = new System.Windows.Forms.Button();
             this._panelContent = new System.Windows.Forms.Panel();
             this._panelFiles = new System.Windows.Forms.TableLayoutPanel();
-            this._chkAttachWorksheet = new System.Windows.Forms.CheckBox();
+            this._chkAttachWorkbook = new System.Windows.Forms.CheckBox();
             this._chkAttachICLogs = new System.Windows.Forms.CheckBox();
             this._lvFiles = new System.Windows.Forms.ListView();
             this._btnAttach = new System.Windows.Forms.Button();
-            this.label1 = new System.Windows.Forms.Label();
+            this._labelMessage = new System.Windows.Forms.Label();
             this._txtMessage = new System.Windows.Forms.TextBox();
-            this._labelDisclamer = new System.Windows.Forms.Label();
+            this._labelDisclaimer = new System.Windows.Forms.Label();
             this._labelROM = new System.Windows.Forms.Label();
-            this.label4 = new System.Windows.Forms.Label();
-            this.label2 = new System.Windows.Forms.Label();
-            this.label3 = new System.Windows.Forms.Label();
+            this._labelSelectFiles = new System.Windows.Forms.Label();
+            this._labelLimitLogs = new System.Windows.Forms.Label();
+            this._labelDays = new System.Windows.Forms.Label();
             this._daysUpDown = new System.Windows.Forms.NumericUpDown();
             this._userFileMenu.SuspendLayout();
             this._panelButtons.SuspendLayout();
@@ -462,10 +462,10 @@ namespace rtsdf_excel.Ribbon
             // _panelContent
             // 
             this._panelContent.Controls.Add(this._txtMessage);
-            this._panelContent.Controls.Add(this.label4);
+            this._panelContent.Controls.Add(this._labelSelectFiles);
             this._panelContent.Controls.Add(this._labelROM);
-            this._panelContent.Controls.Add(this._labelDisclamer);
-            this._panelContent.Controls.Add(this.label1);
+            this._panelContent.Controls.Add(this._labelDisclaimer);
+            this._panelContent.Controls.Add(this._labelMessage);
             this._panelContent.Controls.Add(this._panelFiles);
             this._panelContent.Dock = System.Windows.Forms.DockStyle.Fill;
             this._panelContent.Font = new System.Drawing.Font("Tahoma", 8.25F);
@@ -482,12 +482,12 @@ namespace rtsdf_excel.Ribbon
             this._panelFiles.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
             this._panelFiles.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 44F));
             this._panelFiles.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this._panelFiles.Controls.Add(this._chkAttachWorksheet, 0, 2);
+            this._panelFiles.Controls.Add(this._chkAttachWorkbook, 0, 2);
             this._panelFiles.Controls.Add(this._chkAttachICLogs, 0, 0);
             this._panelFiles.Controls.Add(this._lvFiles, 0, 4);
             this._panelFiles.Controls.Add(this._btnAttach, 0, 3);
-            this._panelFiles.Controls.Add(this.label2, 0, 1);
-            this._panelFiles.Controls.Add(this.label3, 2, 1);
+            this._panelFiles.Controls.Add(this._labelLimitLogs, 0, 1);
+            this._panelFiles.Controls.Add(this._labelDays, 2, 1);
             this._panelFiles.Controls.Add(this._daysUpDown, 1, 1);
             this._panelFiles.Dock = System.Windows.Forms.DockStyle.Bottom;
             this._panelFiles.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
@@ -503,18 +503,18 @@ namespace rtsdf_excel.Ribbon
             this._panelFiles.Size = new System.Drawing.Size(410, 196);
             this._panelFiles.TabIndex = 8;
             // 
-            // _chkAttachWorksheet
+            // _chkAttachWorkbook
             // 
-            this._chkAttachWorksheet.AutoSize = true;
-            this._panelFiles.SetColumnSpan(this._chkAttachWorksheet, 3);
-            this._chkAttachWorksheet.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-            this._chkAttachWorksheet.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
-            this._chkAttachWorksheet.Location = new System.Drawing.Point(9, 59);
-            this._chkAttachWorksheet.Name = "_chkAttachWorksheet";
-            this._chkAttachWorksheet.Size = new System.Drawing.Size(193, 17);
-            this._chkAttachWorksheet.TabIndex = 3;
-            this._chkAttachWorksheet.Text = "Attach active Excel Workbook";
-            this._chkAttachWorksheet.UseVisualStyleBackColor = true;
+            this._chkAttachWorkbook.AutoSize = true;
+            this._panelFiles.SetColumnSpan(this._chkAttachWorkbook, 3);
+            this._chkAttachWorkbook.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+            this._chkAttachWorkbook.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
+            this._chkAttachWorkbook.Location = new System.Drawing.Point(9, 59);
+            this._chkAttachWorkbook.Name = "_chkAttachWorkbook";
+            this._chkAttachWorkbook.Size = new System.Drawing.Size(193, 17);
+            this._chkAttachWorkbook.TabIndex = 3;
+            this._chkAttachWorkbook.Text = "Attach active Excel Workbook";
+            this._chkAttachWorkbook.UseVisualStyleBackColor = true;
             // 
             // _chkAttachICLogs
             // 
@@ -563,18 +563,18 @@ namespace rtsdf_excel.Ribbon
             this._btnAttach.UseVisualStyleBackColor = false;
             this._btnAttach.Click += new System.EventHandler(this._btnAttach_Click);
             // 
-            // label1
+            // _labelMessage
             // 
-            this.label1.AutoSize = true;
-            this.label1.Dock = System.Windows.Forms.DockStyle.Top;
-            this.label1.Font = new System.Drawing.Font("Arial", 11.25F, System.Drawing.FontStyle.Bold);
-            this.label1.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(51)))), ((int)(((byte)(51)))), ((int)(((byte)(51)))));
-            this.label1.Location = new System.Drawing.Point(6, 6);
-            this.label1.Name = "label1";
-            this.label1.Padding = new System.Windows.Forms.Padding(0, 6, 6, 6);
-            this.label1.Size = new System.Drawing.Size(114, 30);
-            this.label1.TabIndex = 9;
-            this.label1.Text = "Your message";
+            this._labelMessage.AutoSize = true;
+            this._labelMessage.Dock = System.Windows.Forms.DockStyle.Top;
+            this._labelMessage.Font = new System.Drawing.Font("Arial", 11.25F, System.Drawing.FontStyle.Bold);
+            this._labelMessage.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(51)))), ((int)(((byte)(51)))), ((int)(((byte)(51)))));
+            this._labelMessage.Location = new System.Drawing.Point(6, 6);
+            this._labelMessage.Name = "_labelMessage";
+            this._labelMessage.Padding = new System.Windows.Forms.Padding(0, 6, 6, 6);
+            this._labelMessage.Size = new System.Drawing.Size(114, 30);
+            this._labelMessage.TabIndex = 9;
+            this._labelMessage.Text = "Your message";
             // 
             // _txtMessage
             // 
@@ -589,18 +589,18 @@ namespace rtsdf_excel.Ribbon
             this._txtMessage.TabIndex = 0;
             this._txtMessage.TextChanged += new System.EventHandler(this._txtMessage_TextChanged);
             // 
-            // _labelDisclamer
+            // _labelDisclaimer
             // 
-            this._labelDisclamer.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this._labelDisclamer.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(51)))), ((int)(((byte)(51)))), ((int)(((byte)(51)))));
-            this._labelDisclamer.Location = new System.Drawing.Point(6, 155);
-            this._labelDisclamer.Name = "_labelDisclamer";
-            this._labelDisclamer.Padding = new System.Windows.Forms.Padding(0, 6, 0, 6);
-            this._labelDisclamer.Size = new System.Drawing.Size(410, 42);
-            this._labelDisclamer.TabIndex = 11;
-            this._labelDisclamer.Text = "We appreciate your taking time to send us your files. Please send us as much as y"+
+            this._labelDisclaimer.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this._labelDisclaimer.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(51)))), ((int)(((byte)(51)))), ((int)(((byte)(51)))));
+            this._labelDisclaimer.Location = new System.Drawing.Point(6, 155);
+            this._labelDisclaimer.Name = "_labelDisclaimer";
+            this._labelDisclaimer.Padding = new System.Windows.Forms.Padding(0, 6, 0, 6);
+            this._labelDisclaimer.Size = new System.Drawing.Size(410, 42);
+            this._labelDisclaimer.TabIndex = 11;
+            this._labelDisclaimer.Text = "We appreciate your taking time to send us your files. Please send us as much as y"+
     "ou can. The more information we have, the better we\'re able to troubleshoot.";
-            this._labelDisclamer.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this._labelDisclaimer.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // _labelROM
             // 
@@ -614,40 +614,40 @@ namespace rtsdf_excel.Ribbon
             this._labelROM.Text = "Your QUAREVIA IC Serial Number: ";
             this._labelROM.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
-            // label4
+            // _labelSelectFiles
             // 
-            this.label4.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.label4.Font = new System.Drawing.Font("Arial", 11.25F, System.Drawing.FontStyle.Bold);
-            this.label4.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(51)))), ((int)(((byte)(51)))), ((int)(((byte)(51)))));
-            this.label4.Location = new System.Drawing.Point(6, 88);
-            this.label4.Name = "label4";
-            this.label4.Padding = new System.Windows.Forms.Padding(0, 6, 0, 0);
-            this.label4.Size = new System.Drawing.Size(410, 42);
-            this.label4.TabIndex = 13;
-            this.label4.Text = "Select Files to Report";
-            this.label4.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this._labelSelectFiles.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this._labelSelectFiles.Font = new System.Drawing.Font("Arial", 11.25F, System.Drawing.FontStyle.Bold);
+            this._labelSelectFiles.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(51)))), ((int)(((byte)(51)))), ((int)(((byte)(51)))));
+            this._labelSelectFiles.Location = new System.Drawing.Point(6, 88);
+            this._labelSelectFiles.Name = "_labelSelectFiles";
+            this._labelSelectFiles.Padding = new System.Windows.Forms.Padding(0, 6, 0, 0);
+            this._labelSelectFiles.Size = new System.Drawing.Size(410, 42);
+            this._labelSelectFiles.TabIndex = 13;
+            this._labelSelectFiles.Text = "Select Files to Report";
+            this._labelSelectFiles.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
-            // label2
+            // _labelLimitLogs
             // 
-            this.label2.AutoSize = true;
-            this.label2.Dock = System.Windows.Forms.DockStyle.Right;
-            this.label2.Location = new System.Drawing.Point(31, 31);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(102, 25);
-            this.label2.TabIndex = 9;
-            this.label2.Text = "Limit logs to the last";
-            this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this._labelLimitLogs.AutoSize = true;
+            this._labelLimitLogs.Dock = System.Windows.Forms.DockStyle.Right;
+            this._labelLimitLogs.Location = new System.Drawing.Point(31, 31);
+            this._labelLimitLogs.Name = "_labelLimitLogs";
+            this._labelLimitLogs.Size = new System.Drawing.Size(102, 25);
+            this._labelLimitLogs.TabIndex = 9;
+            this._labelLimitLogs.Text = "Limit logs to the last";
+            this._labelLimitLogs.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
-            // label3
+            // _labelDays
             // 
-            this.label3.AutoSize = true;
-            this.label3.Dock = System.Windows.Forms.DockStyle.Left;
-            this.label3.Location = new System.Drawing.Point(183, 31);
-            this.label3.Name = "label3";
-            this.label3.Size = new System.Drawing.Size(70, 25);
-            this.label3.TabIndex = 10;
-            this.label3.Text = "days (3 min).";
-            this.label3.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this._labelDays.AutoSize = true;
+            this._labelDays.Dock = System.Windows.Forms.DockStyle.Left;
+            this._labelDays.Location = new System.Drawing.Point(183, 31);
+            this._labelDays.Name = "_labelDays";
+            this._labelDays.Size = new System.Drawing.Size(70, 25);
+            this._labelDays.TabIndex = 10;
+            this._labelDays.Text = "days (3 min).";
+            this._labelDays.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // _daysUpDown
             // 
