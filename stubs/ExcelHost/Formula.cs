@@ -199,7 +199,7 @@ namespace ExcelHost
 
         /// <summary>What a cell shows: an empty or missing result shows as 0.</summary>
         public static object ToCell(object value) =>
-            value is ExcelEmpty || value is ExcelMissing ? (object)0.0 : value;
+            value is ExcelEmpty || value is ExcelMissing ? 0.0 : value;
 
         /// <summary>
         /// Converts a value (ExcelEmpty, double, string, bool, ExcelError) to a typed parameter

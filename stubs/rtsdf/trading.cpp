@@ -467,8 +467,7 @@ static void OrderFill(const OrderP& o, int qty, double price, long long time) {
   o->change_time = time;
   if (o->filled >= o->total) { o->status = OS_Filled; RemoveWorking(o); }
   if (auto t = o->trade.lock()) {
-    std::string acct = o->account;
-    TradeFill(*t, qty, price, time, o->instrument ? o->instrument->symbol : o->symbol, acct, o->side, o);
+    TradeFill(*t, qty, price, time, o->instrument ? o->instrument->symbol : o->symbol, o->account, o->side, o);
   }
 }
 static void SetFinal(const OrderP& o, OrderStatus st) {
