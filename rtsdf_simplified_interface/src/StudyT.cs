@@ -100,8 +100,8 @@ public class StudyT : IDisposable {
     return ret;
   }
 
-  public double ValueByOffset(int lag) {
-    double ret = rtsdf_simplified_interface_charp_proxyPINVOKE.StudyT_ValueByOffset(swigCPtr, lag);
+  public double ValueByOffset(int offset) {
+    double ret = rtsdf_simplified_interface_charp_proxyPINVOKE.StudyT_ValueByOffset(swigCPtr, offset);
     if (rtsdf_simplified_interface_charp_proxyPINVOKE.SWIGPendingException.Pending) throw rtsdf_simplified_interface_charp_proxyPINVOKE.SWIGPendingException.Retrieve();
     return ret;
   }
@@ -337,9 +337,9 @@ public class StudyT : IDisposable {
 
   public static StudyT Ne(StudyT l, StudyT r) { return l.OpNe(r); } 
 
-  public StudyT Eq(StudyT l) { return OpEq(l); }   
+  public StudyT Eq(StudyT other) { return OpEq(other); }   
 
-  public StudyT Ne(StudyT l) { return OpNe(l); } 
+  public StudyT Ne(StudyT other) { return OpNe(other); } 
 
   /// <summary>
   /// study[n] goes through OpIdx, so each read allocates a new owning wrapper.

@@ -1,8 +1,8 @@
 namespace rtsdf_simplified_interface {
 
 /// <summary>
-/// An entry rule of a trading system. Buy, Sell, PrototypeOrder and When return a non-owning
-/// wrapper of this same entry, so calls can be chained.
+/// An entry rule of a trading system. Buy, Sell and When return a non-owning wrapper of this
+/// same entry, so calls can be chained.
 /// </summary>
 public class TradeEntryT : TradeT {
   private global::System.Runtime.InteropServices.HandleRef swigCPtr;

@@ -138,7 +138,8 @@ internal partial class rtsdf_simplified_interface_charp_proxyPINVOKE {
 
     public static bool Pending {
       get {
-        // The shared counter lets threads with nothing pending skip the thread-static read.
+        // The shared counter lets every thread skip the thread-static read while no thread has an
+        // exception pending.
         bool pending = false;
         if (numExceptionsPending > 0)
           if (pendingException != null)

@@ -257,8 +257,9 @@ public class StudySubscriptionT : global::System.IDisposable {
 
   private bool SwigDerivedClassHasMethod(string methodName, global::System.Type[] methodTypes) {
     global::System.Reflection.MethodInfo methodInfo = this.GetType().GetMethod(methodName, global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Instance, null, methodTypes, null);
-    // The lookup uses the exact parameter types, so it always finds the base method; the result is
-    // true only when a class below StudySubscriptionT declares the override.
+    // GetType() is the runtime subclass, so the lookup finds the most derived declaration with
+    // exactly these parameter types; the result is true only when a class below
+    // StudySubscriptionT declares the override.
     bool hasDerivedMethod = methodInfo.DeclaringType.IsSubclassOf(typeof(StudySubscriptionT));
     return hasDerivedMethod;
   }

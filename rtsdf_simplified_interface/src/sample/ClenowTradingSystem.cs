@@ -14,9 +14,9 @@ namespace rtsdf_simplified_interface.sample
     {
         readonly BarT _bars;
         readonly StudyT _signalBuy;
-        readonly StudyT _signalBuyCover;
+        readonly StudyT _signalLongCover;
         readonly StudyT _signalSell;
-        readonly StudyT _signalSellCover;
+        readonly StudyT _signalShortCover;
         readonly TradeEntryT _long;
         readonly TradeEntryT _short;
         
@@ -76,16 +76,16 @@ namespace rtsdf_simplified_interface.sample
 
             _signalSell = (rtsdf_simplified_interface_charp_proxy.MA(_bars.Close, _cfg.FastMaPeriod, _cfg.FastMaType) <= rtsdf_simplified_interface_charp_proxy.MA(_bars.Close, _cfg.SlowMaPeriod, _cfg.SlowMaType) & _bars.Close < rtsdf_simplified_interface_charp_proxy.LoLevel(_bars.Close, _cfg.ChannelPeriod)[1]).Lag(1);
 
-            _signalBuyCover = (_bars.Close < rtsdf_simplified_interface_charp_proxy.HiLevel(_bars.Close, _cfg.ChannelPeriod).Lag(1) - rtsdf_simplified_interface_charp_proxy.Constant(_cfg.AtrCount) * rtsdf_simplified_interface_charp_proxy.ATR(_bars, _cfg.AtrPeriod)).Lag(1);   
+            _signalLongCover = (_bars.Close < rtsdf_simplified_interface_charp_proxy.HiLevel(_bars.Close, _cfg.ChannelPeriod).Lag(1) - rtsdf_simplified_interface_charp_proxy.Constant(_cfg.AtrCount) * rtsdf_simplified_interface_charp_proxy.ATR(_bars, _cfg.AtrPeriod)).Lag(1);   
 
-            _signalSellCover = (_bars.Close > rtsdf_simplified_interface_charp_proxy.LoLevel(_bars.Close, _cfg.ChannelPeriod).Lag(1) + rtsdf_simplified_interface_charp_proxy.Constant(_cfg.AtrCount) * rtsdf_simplified_interface_charp_proxy.ATR(_bars, _cfg.AtrPeriod)).Lag(1);   
+            _signalShortCover = (_bars.Close > rtsdf_simplified_interface_charp_proxy.LoLevel(_bars.Close, _cfg.ChannelPeriod).Lag(1) + rtsdf_simplified_interface_charp_proxy.Constant(_cfg.AtrCount) * rtsdf_simplified_interface_charp_proxy.ATR(_bars, _cfg.AtrPeriod)).Lag(1);   
  
             // Each signal is registered on the bar series it is computed from.
             AddInput(_bars);
             _bars.AddInputStudy(_signalBuy);
             _bars.AddInputStudy(_signalSell);
-            _bars.AddInputStudy(_signalBuyCover);
-            _bars.AddInputStudy(_signalSellCover);
+            _bars.AddInputStudy(_signalLongCover);
+            _bars.AddInputStudy(_signalShortCover);
 
             _long.Buy(rtsdf_simplified_interface_charp_proxy.MarketOrder(_cfg.EntrySize)).When(_signalBuy);
             _short.Sell(rtsdf_simplified_interface_charp_proxy.MarketOrder(_cfg.EntrySize)).When(_signalSell);
@@ -93,9 +93,9 @@ namespace rtsdf_simplified_interface.sample
             // Exit size follows the entry's open position, so a cover closes exactly what that
             // entry holds.
             _long.AddExit("LongCover").Sell(rtsdf_simplified_interface_charp_proxy.MarketOrder().Size(rtsdf_simplified_interface_charp_proxy.OpenPosition(
-                _long))).When(_signalBuyCover);
+                _long))).When(_signalLongCover);
             _short.AddExit("ShortCover").Buy(rtsdf_simplified_interface_charp_proxy.MarketOrder().Size(rtsdf_simplified_interface_charp_proxy.OpenPosition(
-                _short))).When(_signalSellCover);
+                _short))).When(_signalShortCover);
         }
         
         public override void Initialize()
