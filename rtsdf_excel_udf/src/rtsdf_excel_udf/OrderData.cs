@@ -24,7 +24,7 @@ namespace rtsdf_excel_udf
 
             /// <summary>
             /// A rule's view of the order of an order cell: the same native order, on the rule's
-            /// side; a side of 0 (a system exit) keeps the side given in the order formula.
+            /// side; a side of Unknown (a system exit) keeps the side given in the order formula.
             /// </summary>
             public OrderData (OrderData order, TradeSide side) : this(order.RtsdfOrder)
             {

@@ -8,7 +8,7 @@ namespace rtsdf_excel_udf
     /// </summary>
     public class RtdSubscription
     {
-        public ExcelDna.Integration.ExcelReference Key { get { return Study.Ref; } }
+        public ExcelDna.Integration.ExcelReference Ref { get { return Study.Ref; } }
         public UDF.TradeSystemData SystemUDF { get { return Study.SystemUDF; } }
         public UDF.Study Study { get; }
 
@@ -114,7 +114,7 @@ namespace rtsdf_excel_udf
             // the old placeholder only when that placeholder was #N/A; a string must equal it
             // exactly.
             if (((Value is ExcelDna.Integration.ExcelError || Value is ExcelDna.Integration.ExcelMissing || Value is System.Runtime.InteropServices.ErrorWrapper) &&
-                (OldPlaceholder.Equals((ExcelDna.Integration.ExcelError)ExcelDna.Integration.ExcelError.ExcelErrorNA))) ||
+                (OldPlaceholder.Equals(ExcelDna.Integration.ExcelError.ExcelErrorNA))) ||
                 (Value is string && Value.Equals(OldPlaceholder)) )
                 UpdateValue(UDF.AddinSettings.NAPlaceholder);
         }

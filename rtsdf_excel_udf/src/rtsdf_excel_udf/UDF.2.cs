@@ -1,4 +1,4 @@
-/* \file XLSTraderUDF.cs
+/* \file
 Defines XLSTrader user defined functions for trading system model.
 */
 using System;
@@ -136,9 +136,9 @@ namespace rtsdf_excel_udf
 		/// </summary>
 		static string Failed(string UdfName, string Message)
 		{
-			var e = UdfName + " failed: " + Message;
-			TSysCxt.Logger.Debug("Excel: " + e);
-			return ErrorPrefix + e;
+			var text = UdfName + " failed: " + Message;
+			TSysCxt.Logger.Debug("Excel: " + text);
+			return ErrorPrefix + text;
 		}
 
 		static bool IsErrorMessage(object Cell)
@@ -251,8 +251,7 @@ namespace rtsdf_excel_udf
 			{
 				// A zero allocation, which is also what an empty cell gives, is replaced by the
 				// default 0.5. So 0 can never reach the range check, and the check effectively
-				// allows 0 < x <= 1. A value such as 1e-320 falls below Double.Epsilon and also
-				// becomes 0.5.
+				// allows 0 < x <= 1. Only 0 itself lies below Double.Epsilon.
 				if (Math.Abs(AllocationPercent) < Double.Epsilon) AllocationPercent = 0.5;
 				if (AllocationPercent > 1.0 || AllocationPercent < 0.0)
 					throw new ApplicationException("AllocationPercent shall be 0 < x < 1");
@@ -339,8 +338,8 @@ namespace rtsdf_excel_udf
 		{
 			try
 			{
-				var result = TSysCxt.MarketDataSource.DefineInstrument(FullSymbol, ShortSymbol, Currency, TickSize, TickValue);
-				return result.Symbol;
+				var instrument = TSysCxt.MarketDataSource.DefineInstrument(FullSymbol, ShortSymbol, Currency, TickSize, TickValue);
+				return instrument.Symbol;
 			}
 			catch (Exception x)
 			{
@@ -447,7 +446,7 @@ namespace rtsdf_excel_udf
 				string[] instrs = { Instr1, Instr2, Instr3, Instr4, Instr5, Instr6, Instr7, Instr8, Instr9 };
 				// Empty arguments are dropped wherever they appear. For example, "A", "", "B"
 				// gives "A+B".
-				foreach(var i in instrs) result = AddExecInstr(result, i);
+				foreach(var instr in instrs) result = AddExecInstr(result, instr);
 				// If all nine arguments are empty, result stays null and the output is "$EI()".
 				return "$EI(" + result + ")";
 			}

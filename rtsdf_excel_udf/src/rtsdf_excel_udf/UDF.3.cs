@@ -15,8 +15,8 @@ This formula is experimental and may work incorrectly.", Category = "CQG Trade S
             [ExcelArgument(Description = "Specification for a Market Making Leg Order's AggregationLeg, defaults to ExecPattern_MMLO()")] string MarketMakerLegOrderSpec = "",
             [ExcelArgument(Description = "Leg work threshold, defaults to 0")] int IgnoredQty = 0)
         {
-            // Every worksheet function catches its own exceptions and returns the Failed(...)
-            // text, so errors show up in the calling cell instead of reaching Excel.
+            // Each worksheet function in this file catches its own exceptions and returns the
+            // Failed(...) text, so errors show up in the calling cell instead of reaching Excel.
             try
             {
                 // An empty or omitted Excel argument arrives as an empty string, so that case
@@ -95,13 +95,13 @@ This formula is experimental and may work incorrectly.", Category = "CQG Trade S
 
                 // One default leg fragment is built and reused for every leg the caller left
                 // empty.
-                string legPatternDef = ExecPattern_AggrLeg("", "", 0);
+                string defaultLegPattern = ExecPattern_AggrLeg("", "", 0);
 
                 if (string.IsNullOrEmpty(Leg1Pattern))
-                    Leg1Pattern = legPatternDef;
+                    Leg1Pattern = defaultLegPattern;
 
                 if (string.IsNullOrEmpty(Leg2Pattern))
-                    Leg2Pattern = legPatternDef;
+                    Leg2Pattern = defaultLegPattern;
 
                 string commonParams = "";
 
@@ -207,8 +207,8 @@ This formula is experimental and may work incorrectly.", Category = "CQG Trade S
         {
             try
             {
-                var res = TSysCxt.MarketDataSource.AddInstrument(QFormulaOrSpreadSymbol);
-                return string.IsNullOrEmpty(res.NativeSymbol) ? "#NA" : res.NativeSymbol;
+                var instrument = TSysCxt.MarketDataSource.AddInstrument(QFormulaOrSpreadSymbol);
+                return string.IsNullOrEmpty(instrument.NativeSymbol) ? "#NA" : instrument.NativeSymbol;
             }
             catch (Exception ex)
             {
@@ -374,8 +374,8 @@ This formula is experimental and may work incorrectly.", Category = "CQG Trade S
                 }
                 else
                 {
-                    // Numbers, booleans and references are rejected; only string placeholders are
-                    // accepted.
+                    // Numbers, booleans, errors and empty cells are rejected; only string
+                    // placeholders are accepted.
                     throw new ApplicationException("Placeholder should be a string value in quotes.");
                 }
 
@@ -715,8 +715,7 @@ This formula is experimental and may work incorrectly.", Category = "CQG Trade S
                 if(Limit > 0)
                     TSysCxt.OrderRouter.MaxTransactionsPerSecond(Limit);
                 
-                var limit = TSysCxt.OrderRouter.MaxTransactionsPerSecond();
-                return limit.ToString();
+                return TSysCxt.OrderRouter.MaxTransactionsPerSecond().ToString();
             }
             catch(Exception ex)
             {
@@ -808,14 +807,14 @@ This formula is experimental and may work incorrectly.", Category = "CQG Trade S
             }
         }
 
-        private static string SheetName(this ExcelReference key, bool book_name = true)
+        private static string SheetName(this ExcelReference key, bool withBookName = true)
         {
             // xlSheetNm returns the sheet name with the book in brackets, such as
             // "[Book1.xlsx]Sheet1". Cutting after the first ']' leaves "Sheet1". If there is no
             // ']', IndexOf returns -1 and the whole name is kept.
             string res = (string)XlCall.Excel(XlCall.xlSheetNm, key);
 
-            if(!book_name)
+            if(!withBookName)
             {
                 int pos = res.IndexOf("]");
                 res = res.Substring(pos+1);

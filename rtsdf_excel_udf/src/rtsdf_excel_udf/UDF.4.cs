@@ -18,15 +18,15 @@ namespace rtsdf_excel_udf
         private static string BookName(this ExcelReference key)
         {
             string sheetName = SheetName(key, true);
-            int len = sheetName.IndexOf("]");
-            if (len < 0)
+            int closeBracket = sheetName.IndexOf("]");
+            if (closeBracket < 0)
             {
                 throw new System.ApplicationException("Invalid sheet name for excel cell " + ToA1Ex(key) + ": workbook name is missing.");
             }
             // The sheet name has the form "[Book.xlsx]Sheet1", and this returns the text between
             // the leading character and the first "]". For example, "[Book1.xlsx]Sheet1" gives
             // "Book1.xlsx".
-            return sheetName.Substring(1, len - 1);
+            return sheetName.Substring(1, closeBracket - 1);
         }
 
         private static string ToKey(this ExcelReference key)
@@ -69,12 +69,12 @@ namespace rtsdf_excel_udf
         private static ExcelReference Intersect(this ExcelReference range1, ExcelReference range2)
         {
             if (range1.SheetId != range2.SheetId) return null;
-            int rng1 = Math.Max(range1.RowFirst, range2.RowFirst);
-            int rng2 = Math.Min(range1.RowLast, range2.RowLast);
+            int row1 = Math.Max(range1.RowFirst, range2.RowFirst);
+            int row2 = Math.Min(range1.RowLast, range2.RowLast);
             int col1 = Math.Max(range1.ColumnFirst, range2.ColumnFirst);
             int col2 = Math.Min(range1.ColumnLast, range2.ColumnLast);
-            if (rng1 > rng2 || col1 > col2) return null;
-            return new ExcelReference(rng1, rng2, col1, col2, range1.SheetId);
+            if (row1 > row2 || col1 > col2) return null;
+            return new ExcelReference(row1, row2, col1, col2, range1.SheetId);
         }
 
         /// <summary>
@@ -133,42 +133,42 @@ namespace rtsdf_excel_udf
 
         public static BaseData GetAnyFormulaUDF(ExcelReference Ref)
         {
-            string errorMessageNotTradeDataUDF = "Parameter \"Formula\"" + (Ref == null ? "" : "=" + ToA1(Ref)) + " should be an Excel reference to either TradeSystem(), Buy(), Sell() or Exit() formula.";
+            string errorMessage = "Parameter \"Formula\"" + (Ref == null ? "" : "=" + ToA1(Ref)) + " should be an Excel reference to either TradeSystem(), Buy(), Sell() or Exit() formula.";
             // A null Ref skips the lookup and reaches the type check, so it throws the same
             // message.
-            BaseData udf = (Ref == null) ? null : FindUDF(Ref, errorMessageNotTradeDataUDF);
+            BaseData udf = (Ref == null) ? null : FindUDF(Ref, errorMessage);
             if ((udf is TradeData) || (udf is TradeSystemData))
             {
                 return udf;
             }
-            throw new System.ApplicationException(errorMessageNotTradeDataUDF);
+            throw new System.ApplicationException(errorMessage);
         }
 
         public static BaseData GetEntryOrSystemFormulaUDF(ExcelReference Ref)
         {
-            string errorMessageNotTradeDataUDF = "Parameter \"Formula\"" + (Ref == null ? "" : "=" + ToA1(Ref)) + " should be an Excel reference to either TradeSystem(), Buy() or Sell().";
-            BaseData udf = (Ref == null) ? null : FindUDF(Ref, errorMessageNotTradeDataUDF);
+            string errorMessage = "Parameter \"Formula\"" + (Ref == null ? "" : "=" + ToA1(Ref)) + " should be an Excel reference to either TradeSystem(), Buy() or Sell().";
+            BaseData udf = (Ref == null) ? null : FindUDF(Ref, errorMessage);
             if ((udf is EntryData) || (udf is TradeSystemData))
             {
                 return udf;
             }
-            throw new System.ApplicationException(errorMessageNotTradeDataUDF);
+            throw new System.ApplicationException(errorMessage);
         }
 
         public static TradeData GetTradeUDF(ExcelReference Ref)
         {
-            string errorMessageNotTradeDataUDF = "Parameter \"Formula\"" + (Ref == null ? "" : "=" + ToA1(Ref)) + " should be an Excel reference to either Buy(), Sell() or Exit() formula.";
-            BaseData udf = (Ref == null) ? null : FindUDF(Ref, errorMessageNotTradeDataUDF);
-            if (!(udf is TradeData)) throw new System.ApplicationException(errorMessageNotTradeDataUDF);
+            string errorMessage = "Parameter \"Formula\"" + (Ref == null ? "" : "=" + ToA1(Ref)) + " should be an Excel reference to either Buy(), Sell() or Exit() formula.";
+            BaseData udf = (Ref == null) ? null : FindUDF(Ref, errorMessage);
+            if (!(udf is TradeData)) throw new System.ApplicationException(errorMessage);
             return (TradeData)udf;
         }
 
 
         public static EntryData GetEntryUDF(ExcelReference Ref)
         {
-            string errorMessageNotTradeDataUDF = "Parameter \"Entry\"=" + (Ref == null ? "" : "=" + ToA1(Ref)) + " should be an Excel reference to either Buy() or Sell() formula.";
-            BaseData udf = (Ref == null) ? null : FindUDF(Ref, errorMessageNotTradeDataUDF);
-            if (!(udf is EntryData)) throw new System.ApplicationException(errorMessageNotTradeDataUDF);
+            string errorMessage = "Parameter \"Entry\"=" + (Ref == null ? "" : "=" + ToA1(Ref)) + " should be an Excel reference to either Buy() or Sell() formula.";
+            BaseData udf = (Ref == null) ? null : FindUDF(Ref, errorMessage);
+            if (!(udf is EntryData)) throw new System.ApplicationException(errorMessage);
             return (EntryData)udf;
         }
 
@@ -294,7 +294,7 @@ namespace rtsdf_excel_udf
                 TSysCxt.Logger.Debug(string.Format("Excel: OnWorkbookOpen({0}). Missing UDFs: {1}", book.Name, Missing.Count));
                 // force 1st Calculate to be "complete" for opening book
                 totalMissing = int.MaxValue;
-                (book.Application as Excel.Application).CalculateFullRebuild();
+                book.Application.CalculateFullRebuild();
             }
             catch (System.Exception e)
             {
@@ -315,7 +315,7 @@ namespace rtsdf_excel_udf
                 if (totalMissing > Missing.Count)
                 {
                     totalMissing = Missing.Count;
-                    (openingBook.Application as Excel.Application).CalculateFullRebuild();
+                    openingBook.Application.CalculateFullRebuild();
                     return;
                 }
                 else if (Missing.Count > 0)
@@ -490,14 +490,14 @@ namespace rtsdf_excel_udf
         static void CheckTSysCxt()
         {
             int timeout = AddinSettings.ApiTimeoutSec * 1000;
-            int t = Math.Min(1000, timeout);
+            int step = Math.Min(1000, timeout);
             // This polls in steps of at most one second until both APIs report initialised or the
             // timeout is used up. For example, 30 s gives up to 30 sleeps. A timeout of zero or
             // less skips the wait and checks once. It needs cxt to exist already.
             while (timeout > 0 && (!cxt.MarketDataSource.IsInitialized() || !cxt.OrderRouter.IsInitialized()))
             {
-                System.Threading.Thread.Sleep(t);
-                timeout -= t;
+                System.Threading.Thread.Sleep(step);
+                timeout -= step;
             }
 
             if (!cxt.MarketDataSource.IsInitialized())
@@ -512,7 +512,7 @@ namespace rtsdf_excel_udf
 
         public static void CheckAPI()
         {
-            var inst = TSysCxt;
+            _ = TSysCxt;
         }
 
         public static rtsdf_simplified_interface.ConfigurationT XLSTraderCfg
@@ -730,7 +730,7 @@ namespace rtsdf_excel_udf
                 if (param.Length > 1)
                 {
                     // The peg is optional and applied only when a second field is given. Fields
-                    // after the second are ignored, and the LAST_TRADE initial value is always
+                    // after the second are ignored, and the LastTrade initial value is always
                     // replaced by the switch or an exception.
                     rtsdf_simplified_interface.TrailPeg trailPeg = rtsdf_simplified_interface.TrailPeg.LastTrade;
                     switch (param[1].ToLower())
@@ -866,8 +866,8 @@ namespace rtsdf_excel_udf
         {
             if (When is ExcelReference)
             {
-                // A reference is read for its current value. Only the numeric check matters here,
-                // because GetWhen keeps the reference and discards the result.
+                // A reference is read for its current value. GetWhen uses this only as a numeric
+                // check and keeps the reference; other callers use the returned number.
                 When = (When as ExcelReference).GetValue();
             }
             // Errors, missing arguments and blank cells all read as 0, which the argument
@@ -911,16 +911,16 @@ namespace rtsdf_excel_udf
                     return Symbol;
                 }
                 var ord = rtsdf_simplified_interface.rtsdf_simplified_interface_charp_proxy.MarketOrder();
-                int size = 0;
+                int fixedSize = 0;
                 rtsdf_simplified_interface.OrderSizeType sizeType;
                 // Size is applied only when ValidateSize accepts it. Otherwise the order keeps
                 // whatever default size it was created with.
-                if (ValidateSize(Size, out size, out sizeType, "Size"))
+                if (ValidateSize(Size, out fixedSize, out sizeType, "Size"))
                 {
-                    var s = ExcelStudy(Size, size);
-                    ord.Size(s, sizeType);
+                    var sizeStudy = ExcelStudy(Size, fixedSize);
+                    ord.Size(sizeStudy, sizeType);
                 };
-                // The side defaults to NONE and is set only when given. Per the argument
+                // The side defaults to Unknown and is set only when given. Per the argument
                 // description, it is meant only for system-level exits.
                 ord.OSide = rtsdf_simplified_interface.TradeSide.Unknown;
                 if (!string.IsNullOrEmpty(BuyOrSell))

@@ -30,12 +30,12 @@ namespace rtsdf_excel_udf
             if (Price is ExcelError || Price is ExcelMissing || Price is ExcelEmpty)
                 return double.NaN;
             try { return Convert.ToDouble(Price); }
-            catch (Exception _Exception)
+            catch (Exception Exception)
             {
                 // The message names the parameter and repeats the raw value, so a user with
                 // several price cells can see which one failed.
                 throw new ApplicationException("Invalid \"" + Name + "\" parameter: should be either a numeric value or not set." +
-                    string.Format(" Failed to convert \"{0}\" to a number: {1}", Price, _Exception.Message));
+                    string.Format(" Failed to convert \"{0}\" to a number: {1}", Price, Exception.Message));
             }
         }
         #endregion
@@ -60,8 +60,8 @@ namespace rtsdf_excel_udf
                 if (IsErrorMessage(Symbol))
                     return Symbol;
 
-                // A multi-cell range arrives as a 2-D array, which is refused here before any
-                // order object is built.
+                // An array value, such as an array constant, arrives as a 2-D array, which is
+                // refused here before any order object is built.
                 if (Price is object[,])
                     throw new ApplicationException("Vectorized version is not yet implemented.");
 
@@ -69,14 +69,14 @@ namespace rtsdf_excel_udf
 
                 // The price study is built differently depending on whether the size is a fixed
                 // number or a size expression.
-                StudyT LimitPrice;
+                StudyT LimitPriceStudy;
                 int FixedOrderSize; OrderSizeType SizeType;
                 if (ValidateSize(Size, out FixedOrderSize, out SizeType, "Size"))
                 { //- fixed numeric size
                     // The size study is created first because the price study below receives it as
                     // its second argument.
                     var RtsdfOrderSize = ExcelStudy(Size);
-                    LimitPrice = ExcelStudy(Price, RtsdfOrderSize);
+                    LimitPriceStudy = ExcelStudy(Price, RtsdfOrderSize);
                     // The numeric size is assigned only after the price study has been built from
                     // the size study.
                     RtsdfOrderSize.SValue = FixedOrderSize;
@@ -84,15 +84,15 @@ namespace rtsdf_excel_udf
 
                 }
                 else //- size is given by expression of Order.Size(...) type
-                    LimitPrice = ExcelStudy(Price);
+                    LimitPriceStudy = ExcelStudy(Price);
 
                 // The side is forced to Total before the price is attached, and an explicit
                 // BuyOrSell below can still override it.
                 RtsdfOrder.OSide = TradeSide.Total; //- for skip reason
                 // A NaN from ConvertPrice is stored as is, so an empty price cell gives an order
                 // with no price value.
-                LimitPrice.SValue = ConvertPrice(Price, "Price");
-                RtsdfOrder.Limit(LimitPrice);
+                LimitPriceStudy.SValue = ConvertPrice(Price, "Price");
+                RtsdfOrder.Limit(LimitPriceStudy);
 
                 // Each optional setter runs only for a non-empty argument, so an omitted argument
                 // keeps the order's own default, such as DefaultSymbol() or DefaultAccount().
@@ -139,26 +139,26 @@ namespace rtsdf_excel_udf
 
                 var RtsdfOrder = rtsdf_simplified_interface_charp_proxy.StopOrder();
 
-                StudyT StopPrice;
+                StudyT StopPriceStudy;
                 int FixedOrderSize; OrderSizeType SizeType;
                 if (ValidateSize(Size, out FixedOrderSize, out SizeType, "Size"))
                 { //- fixed numeric size
                     // This follows the same order as Limit(): the size study is created, the price
                     // study is built from it, and then the numeric size is set.
                     var RtsdfOrderSize = ExcelStudy(Size);
-                    StopPrice = ExcelStudy(Price, RtsdfOrderSize);
+                    StopPriceStudy = ExcelStudy(Price, RtsdfOrderSize);
                     RtsdfOrderSize.SValue = FixedOrderSize;
                     RtsdfOrder.Size(RtsdfOrderSize, SizeType);
 
                 }
                 else //- size is given by expression of Order.Size(...) type
-                    StopPrice = ExcelStudy(Price);
+                    StopPriceStudy = ExcelStudy(Price);
 
                 // This has the same meaning as in Limit(): Total is set first, and BuyOrSell can
                 // override it.
                 RtsdfOrder.OSide = TradeSide.Total; //- for skip reason
-                StopPrice.SValue = ConvertPrice(Price, "Price");
-                RtsdfOrder.Stop(StopPrice);
+                StopPriceStudy.SValue = ConvertPrice(Price, "Price");
+                RtsdfOrder.Stop(StopPriceStudy);
                 if (!string.IsNullOrEmpty(BuyOrSell))
                     RtsdfOrder.Side(ConvertSide(BuyOrSell));
                 if (!string.IsNullOrEmpty(Duration))
@@ -245,15 +245,15 @@ namespace rtsdf_excel_udf
         }
 
         /// <summary>
-        /// Identical orders share one registration. The reference comparison tells whether GetUDF
-        /// returned this new object, meaning nothing was registered before, or an earlier entry
-        /// that has to take over the new order.
+        /// One cell keeps one registered formula. The reference comparison tells whether GetUDF
+        /// returned this new object, meaning nothing was registered for the cell before, or the
+        /// cell's earlier formula, whose RegisterOrderUDF keeps it or lets the new order replace it.
         /// </summary>
         private static string RegisterOrderUDF(OrderT order)
         {
             var NewOrder = new OrderData(order);
             var Existing = GetUDF(NewOrder);
-            return RegisterUDF((object)Existing == (object)NewOrder ? NewOrder : Existing.RegisterOrderUDF(NewOrder));
+            return RegisterUDF(Existing == NewOrder ? NewOrder : Existing.RegisterOrderUDF(NewOrder));
         }
         #endregion
 
@@ -514,7 +514,7 @@ namespace rtsdf_excel_udf
                 QueryTable query;
                 Queries.TryRemove(Caller(), out query);
             }
-            private void OnChanged(Object source, FileSystemEventArgs fi)
+            private void OnChanged(Object source, FileSystemEventArgs e)
             {
                 // Watcher events arrive on a thread-pool thread, so the refresh is queued onto
                 // Excel's macro context.
@@ -631,16 +631,16 @@ namespace rtsdf_excel_udf
             {
                 // The fill counts as new when there is no earlier call or when the trade, size or
                 // price differs.
-                var NewData = existing == null || existing.Trade != Trade || existing.Size != Size || existing.Price != Price;
+                var IsNewFill = existing == null || existing.Trade != Trade || existing.Size != Size || existing.Price != Price;
                 // A fill is sent only when Add is true and the trade is running. It must also be
                 // new, or the same fill must not have been added yet, so that a recalculation with
                 // unchanged arguments does not add it twice.
-                if (Add && Trade.IsRunning && (NewData || !existing.Added.HasValue))
+                if (Add && Trade.IsRunning && (IsNewFill || !existing.Added.HasValue))
                 { //- DateTime.HasValue below is to prevent re-execution by Recalc()
                     Trade.RtsdfTrade.AddFill(Size, Price);
                     Added = DateTime.Now;
                 }
-                else if (!NewData)
+                else if (!IsNewFill)
                     Added = existing.Added;
 
                 return RegisterUDF(this);
@@ -691,7 +691,7 @@ namespace rtsdf_excel_udf
                     case TradeSide.Short:
                         return rtsdf_simplified_interface_charp_proxy.ShortAverageEntryPrice(System, Symbol, Account);
                 }
-                // Any side other than Total, Buy or Sell falls back to the total average.
+                // Any side other than Total, Long or Short falls back to the total average.
                 return rtsdf_simplified_interface_charp_proxy.TotalAverageEntryPrice(System, Symbol, Account);
             }
 

@@ -433,9 +433,9 @@ namespace rtsdf_excel_udf
                     // The file name is refreshed on every record because the log file may roll
                     // over while the sheet is open.
                     matrix[0, 0] = cxt?.Logger?.LoggerFullLogFileName;  // if file name is changed / rolling - need to pass to the sheet for formula explorer
-                    // Tells the calculation engine which row changed: row 1 in reverse mode,
-                    // otherwise the row just appended.
-                    int row_index = 0;  // to inform Calc Engine which row was changed
+                    // The row that receives the new record: row 1 in reverse mode, otherwise the
+                    // row just appended.
+                    int row_index = 0;
                     if (reverse)
                     {
                         row_index = 1;
@@ -724,15 +724,12 @@ namespace rtsdf_excel_udf
             public Object Value(string header)
             {
                 List<TradeOrdersLog.Item> matrix = new List<TradeOrdersLog.Item>();
-                int matrix_size = 0;
                 foreach (TradeOrdersLog log in Trades)
                 {
                     // Registers each trade's study for real-time updates, so changes to its orders
                     // refresh this cell.
                     RtdServer.TSysUDF(log);
-                    List<TradeOrdersLog.Item> tmp = log.Snapshot();
-                    matrix.AddRange(tmp);
-                    matrix_size += tmp.Count;
+                    matrix.AddRange(log.Snapshot());
                 }
 
                 // All trades' items are merged and sorted newest first by item timestamp. Each
@@ -741,12 +738,12 @@ namespace rtsdf_excel_udf
                 string[] messages = matrix.OrderByDescending(x => x.Timestamp).SelectMany(x => x.Log).ToArray();
                 // Row 0 always holds the count header. With no messages, row 1 also holds the
                 // placeholder, so two rows are reserved. Otherwise only the header row is extra.
-                int extra_row = messages.Length == 0 ? 2 : 1;  // extra firts two rows - for total count and "---" when empty
+                int extra_row = messages.Length == 0 ? 2 : 1;
                 // The result grows past the selected range when there are more messages than rows.
                 // With Capacity 5 and 7 messages it is 8 rows, and Excel shows only the first 5.
                 Object[,] result = new Object[Math.Max(Capacity, messages.Length + extra_row), 1];
 
-                result[0, 0] = string.Format("{0} {1}:", matrix_size, header);
+                result[0, 0] = string.Format("{0} {1}:", matrix.Count, header);
 
                 if (messages.Length == 0) result[1, 0] = AddinSettings.NAPlaceholder;
                 else for (int i = 1; i <= messages.Length; i++) result[i, 0] = messages[i - 1];

@@ -58,22 +58,22 @@ namespace rtsdf_excel_udf
                     return ExcelError.ExcelErrorNA;
                 // Lag counts back from the newest order; e.g. 5 orders with Lag 2 give Id 3, and
                 // any Id of 0 or below means no order gives #N/A.
-                int Id = (int)((long)rtsdf_trade.NumberOfOrders() - Lag);
+                int Id = (int)(rtsdf_trade.NumberOfOrders() - Lag);
                 if (Id <= 0)
                     return ExcelError.ExcelErrorNA;
-                var O = rtsdf_trade.TradeOrder(Id);
+                var order = rtsdf_trade.TradeOrder(Id);
 
                 // Matrix is locked because it can be read and written from several threads; an
                 // order that fails OrderFilter is removed so the log keeps only matching orders.
                 lock (Matrix)
                 {
-                    if (OrderFilter(O))
+                    if (OrderFilter(order))
                     {
                         var item = Matrix.FirstOrDefault(x => x.Id == Id);
                         if (item == null)
-                            Matrix.Add(new Item(Id, O, rtsdf_trade.Type));
+                            Matrix.Add(new Item(Id, order, rtsdf_trade.Type));
                         else
-                            item.Update(Id, O, rtsdf_trade.Type);
+                            item.Update(Id, order, rtsdf_trade.Type);
                     }
                     else
                         Matrix.RemoveAll(x => x.Id == Id);
@@ -357,7 +357,7 @@ namespace rtsdf_excel_udf
             {
                 DefaultValue = 0.0;
 
-                var ctx = TSysCxt;
+                _ = TSysCxt;
             }
 
             public override StudyT Create () => 
@@ -413,7 +413,7 @@ namespace rtsdf_excel_udf
             public override object Convert(StudyT RtsdfStudy, int Lag = 0)
             {
                 object result = RtsdfStudy.ValueByLag(Lag);
-                // The cast assumes ValueByLag returns a boxed double; NaN is shown as the NA
+                // ValueByLag returns a double, boxed here into result; NaN is shown as the NA
                 // placeholder.
                 if (Double.IsNaN((double)result))
                     result = AddinSettings.NAPlaceholder;
@@ -430,11 +430,11 @@ namespace rtsdf_excel_udf
                 var rtsdf_date = RtsdfStudy.ValueByLag(Lag);
                 if (Double.IsNaN(rtsdf_date))
                     return AddinSettings.NAPlaceholder;
-                var rtsdf_date_as_uint = (long)rtsdf_date;
+                var rtsdf_time = (long)rtsdf_date;
                 // A zero time stamp means no time is set and shows as the placeholder, like NaN.
-                if (rtsdf_date_as_uint == 0)
+                if (rtsdf_time == 0)
                     return AddinSettings.NAPlaceholder;
-                var ole_date = rtsdf_simplified_interface_charp_proxy.Rtsdf2OleTime((long)rtsdf_date);
+                var ole_date = rtsdf_simplified_interface_charp_proxy.Rtsdf2OleTime(rtsdf_time);
                 return DateTime.FromOADate(ole_date);
             }
         }
@@ -462,8 +462,7 @@ namespace rtsdf_excel_udf
         public class TradeSystemStatusStudy : NumericStudy
         {
             /// <summary>
-            /// DefaultValue is Unknown, so the cell shows an unknown status until the system
-            /// starts.
+            /// DefaultValue is Stopped, so the cell shows Stopped until the system starts.
             /// </summary>
             TradeSystemData System;   // just to avoid unnecessary search
 
@@ -486,7 +485,7 @@ namespace rtsdf_excel_udf
 
             public override object Convert (StudyT RtsdfStudy, int Lag = 0)
             {
-                // Lag 0 with status 0 means the system has just reached the zero status; the
+                // Lag 0 with status Stopped means the system has just stopped; the
                 // previous bar tells whether it got there through Stopping, and only then is the
                 // status message kept as the startup error. A status with no value shows as the
                 // NA placeholder.
@@ -494,12 +493,12 @@ namespace rtsdf_excel_udf
                 if (!(value is double))
                     return value;
                 var r_status = (int)(double)value;
-                if (r_status == 0 && Lag == 0)
+                if (r_status == (int)TradingSystemStatus.Stopped && Lag == 0)
                 {
                     var r_status_prev = RtsdfStudy.ValueByLag(1);
                     if (!Double.IsNaN(r_status_prev))
                     {
-                        // Only a transition from Stopping to 0 records StatusMessage() as
+                        // Only a transition from Stopping to Stopped records StatusMessage() as
                         // StartupError; any other earlier value still queues cleanup but leaves
                         // StartupError unchanged.
                         if ((int)r_status_prev == (int)TradingSystemStatus.Stopping)
@@ -830,10 +829,10 @@ namespace rtsdf_excel_udf
                     var value = Ref?.GetValue();
                     if (value is object[,])
                     {
-                        var line = value as object[,];
-                        for (int i = line.GetLowerBound(0); i <= line.GetUpperBound(0); i++)
-                            for (int j = line.GetLowerBound(1); j <= line.GetUpperBound(1); j++)
-                                if (!String.IsNullOrEmpty(line[i,j] as string))
+                        var cells = value as object[,];
+                        for (int i = cells.GetLowerBound(0); i <= cells.GetUpperBound(0); i++)
+                            for (int j = cells.GetLowerBound(1); j <= cells.GetUpperBound(1); j++)
+                                if (!String.IsNullOrEmpty(cells[i,j] as string))
                                     return false;
                     }
                     if (!String.IsNullOrEmpty(value as string))
@@ -848,7 +847,7 @@ namespace rtsdf_excel_udf
             public EntryData (TradeSide newSide, OrderData newOrder, ExcelReference newWhen, string newName)
                 : base(newSide, newOrder, newWhen, newName, "entry")
             {
-                // Entries accept only Open or OpenClosePos orders; the check runs in the
+                // Entries accept only Open or Default (Unknown) orders; the check runs in the
                 // constructor, so a wrong order never gets registered.
                 var o = newOrder.RtsdfOrder.OpenCloseInstruction();
                 switch (o)
@@ -911,11 +910,11 @@ namespace rtsdf_excel_udf
             public EntryData Entry => (EntryRef == null) ? null : FindUDF(EntryRef) as EntryData;
 
             /// <summary>
-            /// An exit with an entry takes the opposite side; with no entry, side is 0 and the exit
+            /// An exit with an entry takes the opposite side; with no entry, side is Unknown and the exit
             /// belongs to the system.
             /// </summary>
             public ExitData (EntryData newEntry, OrderData newExitOrder, ExcelReference newWhen, string newName)
-                : base(newEntry == null ? 0 : (newEntry.Side == TradeSide.Long ? TradeSide.Short : TradeSide.Long), newExitOrder, newWhen, newName, "exit")
+                : base(newEntry == null ? TradeSide.Unknown : (newEntry.Side == TradeSide.Long ? TradeSide.Short : TradeSide.Long), newExitOrder, newWhen, newName, "exit")
             {
                 if (newEntry != null)
                     EntryRef = newEntry.Ref;

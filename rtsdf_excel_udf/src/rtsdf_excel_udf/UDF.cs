@@ -78,9 +78,10 @@ namespace rtsdf_excel_udf
     private static string cqgicLogPath;
 
     /// <summary>
-    /// Kept static so reader files are opened only once per session.
+    /// The workbook being opened: set by OnWorkbookOpen, cleared by OnCalculate once its rebuild
+    /// passes end; a trade system does not start while it is the active workbook.
     /// </summary>
-    private static Excel.Workbook openingBook; // shall open reader files only once
+    private static Excel.Workbook openingBook;
 
     // due to https://stackoverflow.com/questions/20775392/excel-dna-crash-when-editing-formulas
     // factory and cxt shall not be re-created (correspond to relesed objs)
@@ -375,11 +376,11 @@ namespace rtsdf_excel_udf
     /// </summary>
     public static rtsdf.InstrumentT Formula2Instrument(object Formula)
     {
-      var TData = FindUDF(Formula as ExcelReference, null);
-      if(TData is TradeData)
-        return (TData as TradeData).RtsdfTrade?.PrototypeOrder()?.Instrument();
-      if(TData is TradeSystemData)
-        return (TData as TradeSystemData).RtsdfSystem?.DefaultInstrument();
+      var UData = FindUDF(Formula as ExcelReference, null);
+      if(UData is TradeData)
+        return (UData as TradeData).RtsdfTrade?.PrototypeOrder()?.Instrument();
+      if(UData is TradeSystemData)
+        return (UData as TradeSystemData).RtsdfSystem?.DefaultInstrument();
       return null; // Formula - neither trade nor trade system
     }
 
@@ -542,8 +543,9 @@ namespace rtsdf_excel_udf
       {
         if(IsErrorMessage(Symbol))
           return Symbol;
-        // OpenPosition() may return an error text or value; converting it here throws on anything
-        // that is not an integer, which ends up in the catch below.
+        // OpenPosition() may return an error text or value; an error text or a non-numeric text
+        // throws here and ends up in the catch below, while an Excel error (#N/A) or an empty
+        // value reads as 0.
         int PosSize = ConvertSize(OpenPosition(Formula, Side, Symbol, Account), "OpenPosition()");
         // With no open position there is nothing to value, so 0 is returned before the market
         // price is read, even when that price is missing.
