@@ -1,6 +1,6 @@
 // Stands in for the Office interop types QueryTables and QueryTable and the enums
 // XlCellInsertionMode, XlTextParsingType and XlTextQualifier (Microsoft.Office.Interop.Excel), as
-// the add-in's CSV import (UDF.5.cs) calls them. Refresh reads a delimited text file named by a
+// the add-in's CSV import (UDF.PricedOrdersAndCsv.cs) calls them. Refresh reads a delimited text file named by a
 // "TEXT;path" connection into the sheet's cells.
 using System;
 using System.Collections.Generic;
