@@ -357,7 +357,7 @@ namespace rtsdf_excel_udf
             {
                 DefaultValue = 0.0;
 
-                _ = TSysCxt;
+                CheckAPI();
             }
 
             public override StudyT Create () => 
